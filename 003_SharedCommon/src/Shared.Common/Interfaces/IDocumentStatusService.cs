@@ -1,0 +1,12 @@
+#nullable enable
+
+using Shared.Data.Entities;
+
+namespace Shared.Interfaces;
+
+public interface IDocumentStatusService
+{
+    Task<DocumentStatus?> FindByCodeAsync(string code, string[]? includes = null);
+    Task<List<DocumentStatus>> GetAllAsync(string[]? includes = null);
+    Task<List<DocumentStatus>> GetUpdatedSinceAsync(DateTime dateTime);
+}

@@ -1,0 +1,23 @@
+using Shared.Common;
+using Shared.Data.Common;
+using Shared.Data.Entities;
+
+
+namespace Shared.Interfaces
+{
+    public interface IHandlingUnitTypeService
+    {
+        Task<HandlingUnitType?> FindByIdAsync(Guid seriesId, string[]? includes = null);
+        Task<List<HandlingUnitType>> GetAllAsync(string[]? includes = null);
+        Task<List<HandlingUnitType>> GetUpdatedSinceAsync(DateTime dateTime);
+        Task<PaginatedResult<HandlingUnitType>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includeProperties = null);
+        Task<bool> DeleteAsync(HandlingUnitType entity);
+        Task<HandlingUnitType?> GetFirstAsync(List<OrderCriterion<HandlingUnitType>>? orderCriteria = null, string[]? includes = null);
+        Task<HandlingUnitType?> GetLastAsync(List<OrderCriterion<HandlingUnitType>>? orderCriteria = null, string[]? includes = null);
+        Task<HandlingUnitType?> GetNextAsync(Guid currentId, List<OrderCriterion<HandlingUnitType>>? orderCriteria = null, string[]? includes = null);
+        Task<HandlingUnitType?> GetPreviousAsync(Guid currentId, List<OrderCriterion<HandlingUnitType>>? orderCriteria = null, string[]? includes = null);
+        Task<HandlingUnitType> AddAsync(HandlingUnitType entity);
+        Task<HandlingUnitType> UpdateAsync(HandlingUnitType entity);
+        Task<HandlingUnitType> SaveAsync(HandlingUnitType entity);
+    }
+}

@@ -1,0 +1,23 @@
+using Shared.Common;
+using Shared.Data.Common;
+using Shared.Data.Entities;
+
+namespace Shared.Interfaces
+{
+    public interface ISeriesService
+    {
+        Task<Series?> FindByIdAsync(Guid seriesId, string[]? includes = null);
+        Task<Series?> FindByCodeAsync(string code, string[]? includes = null);
+        Task<List<Series>> GetAllAsync(string[]? includes = null);
+        Task<List<Series>> GetUpdatedSinceAsync(DateTime dateTime);
+        Task<PaginatedResult<Series>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includeProperties = null);
+        Task<Series?> GetFirstAsync(List<OrderCriterion<Series>>? orderCriteria = null, string[]? includes = null);
+        Task<Series?> GetLastAsync(List<OrderCriterion<Series>>? orderCriteria = null, string[]? includes = null);
+        Task<Series?> GetNextAsync(Guid currentId, List<OrderCriterion<Series>>? orderCriteria = null, string[]? includes = null);
+        Task<Series?> GetPreviousAsync(Guid currentId, List<OrderCriterion<Series>>? orderCriteria = null, string[]? includes = null);
+        Task<Series> AddAsync(Series series);
+        Task<Series> UpdateAsync(Series series);
+        Task<Series> SaveAsync(Series vehicle);
+        Task<bool> DeleteAsync(Series series);
+    }
+}

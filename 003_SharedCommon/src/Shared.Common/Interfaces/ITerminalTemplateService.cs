@@ -1,0 +1,22 @@
+using Shared.Common;
+using Shared.Data.Common;
+using Shared.Data.Entities;
+
+namespace Shared.Interfaces
+{
+    public interface ITerminalTemplateService
+    {
+        Task<TerminalTemplate?> FindByIdAsync(Guid id, string[]? includes = null);
+        Task<List<TerminalTemplate>> GetAllAsync(string[]? includes = null);
+        Task<List<TerminalTemplate>> GetUpdatedSinceAsync(DateTime dateTime);
+        Task<PaginatedResult<TerminalTemplate>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null);
+        Task<TerminalTemplate?> GetFirstAsync(List<OrderCriterion<TerminalTemplate>>? orderCriteria = null, string[]? includes = null);
+        Task<TerminalTemplate?> GetLastAsync(List<OrderCriterion<TerminalTemplate>>? orderCriteria = null, string[]? includes = null);
+        Task<TerminalTemplate?> GetNextAsync(Guid currentId, List<OrderCriterion<TerminalTemplate>>? orderCriteria = null, string[]? includes = null);
+        Task<TerminalTemplate?> GetPreviousAsync(Guid currentId, List<OrderCriterion<TerminalTemplate>>? orderCriteria = null, string[]? includes = null);
+        Task<TerminalTemplate> AddAsync(TerminalTemplate terminalTemplate);
+        Task<TerminalTemplate> UpdateAsync(TerminalTemplate terminalTemplate);
+        Task<TerminalTemplate> SaveAsync(TerminalTemplate terminalTemplate);
+        Task<bool> DeleteAsync(TerminalTemplate terminalTemplate);
+    }
+}

@@ -1,0 +1,40 @@
+using Shared.Client.Interfaces;
+using Shared.Interfaces;
+using Shared.Data.Entities;
+using Shared.Events.Interfaces;
+using Shared.Events;
+
+namespace Shared.Client.Services
+{
+    public class DocumentTypeDocumentStatusMappingService : IDocumentTypeDocumentStatusMappingService
+    {
+        private readonly IApiClient _apiClient;
+        private IEntityEventStore _entityEventStore;
+
+        public DocumentTypeDocumentStatusMappingService(IApiClient apiClient, IEntityEventStore entityEventStore)
+        {
+            _apiClient = apiClient;
+            _entityEventStore = entityEventStore;
+        }
+
+        public async Task<DocumentTypeDocumentStatusMapping> FindByIdAsync(Guid id, string[] includes = null)
+        {
+            return await _apiClient.Hub.DocumentTypeDocumentStatusMapping_FindByIdAsync(id, includes);
+        }
+
+        public async Task<List<DocumentTypeDocumentStatusMapping>> GetAllAsync(string[] includes = null)
+        {
+            return await _apiClient.Hub.DocumentTypeDocumentStatusMapping_GetAllAsync(includes);
+        }
+
+        public async Task<List<DocumentTypeDocumentStatusMapping>> GetByDocumentTypeIdAsync(Guid documentTypeId, string[] includes = null)
+        {
+            return await _apiClient.Hub.DocumentTypeDocumentStatusMapping_GetByDocumentTypeIdAsync(documentTypeId, includes);
+        }
+
+        public async Task<List<DocumentTypeDocumentStatusMapping>> GetUpdatedSinceAsync(DateTime dateTime)
+        {
+            return await _apiClient.Hub.DocumentTypeDocumentStatusMapping_GetUpdatedSinceAsync(dateTime);
+        }
+    }
+}

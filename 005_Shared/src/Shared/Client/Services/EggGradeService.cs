@@ -1,0 +1,20 @@
+using Shared.Client.Interfaces;
+using Shared.Data.Entities;
+
+namespace Shared.Client.Services;
+
+public class EggGradeService
+{
+    readonly IApiClient _apiClient;
+
+    public EggGradeService(IApiClient apiCLient)
+    {
+       _apiClient = apiCLient;
+    }
+
+
+    public async Task<List<EggGrade>> GetAllAsync(string[]? includes = null)
+    {
+        return await _apiClient.Hub.EggGrade_GetAllAsync(includes);
+    }
+}
