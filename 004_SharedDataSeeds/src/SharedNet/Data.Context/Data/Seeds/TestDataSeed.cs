@@ -141,6 +141,11 @@ public static class TestDataSeed
         {
           Id = Guid.Parse("BB54C22F-D8C3-48CD-88C1-5C86BAB851F5"),
           Name = "Todos"
+        },
+        new()
+        {
+          Id = Guid.Parse("5E944651-7F4D-4056-90C0-8C169785D647"),
+          Name = "Recolha"
         }
       });
 

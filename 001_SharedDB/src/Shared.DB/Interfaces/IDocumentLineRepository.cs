@@ -1,0 +1,8 @@
+using Shared.Data.Entities;
+
+namespace Shared.DB.Interfaces;
+
+public interface IDocumentLineRepository : IBaseEntityRepository<DocumentLine>
+{
+    Task<List<DocumentLine>> GetByDocumentIdAsync(Guid documentId, string[]? includes = null);
+}

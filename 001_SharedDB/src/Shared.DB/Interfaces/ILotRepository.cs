@@ -1,0 +1,10 @@
+using Shared.Data.Entities;
+using Shared.Data.Filters;
+
+namespace Shared.DB.Interfaces;
+
+public interface ILotRepository : IBaseEntityRepository<Lot>
+{
+    Task<List<Lot>> GetAllAsync(LotFilter? filter = null, string[]? includes = null);
+    Task<List<Lot>> GetUpdatedSinceAsync(DateTime dateTime, LotFilter? filter = null, string[]? includes = null);
+}

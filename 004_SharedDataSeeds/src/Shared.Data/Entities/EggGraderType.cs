@@ -1,0 +1,9 @@
+using Shared.Data.Common;
+
+namespace Shared.Data.Entities;
+
+public class EggGraderType : BaseDBEntity
+{
+    public string? Code { get; set; }
+    public string? Name { get; set; }
+}

@@ -1,0 +1,16 @@
+using Shared.Data.Common;
+
+namespace Shared.Data.Entities;
+
+public class Supplier : BaseDBEntity
+{
+    public bool Active { get; set; }
+    public string? Address { get; set; }
+    public string? City { get; set; }
+    public string? Code { get; set; }
+    public Guid? CountryId { get; set; }
+    public string? Name { get; set; }
+    public string? Phone { get; set; }
+    public string? PostalCode { get; set; }
+    public string? VatNumber { get; set; }
+}

@@ -1,0 +1,8 @@
+using Shared.Data.Common;
+
+namespace Shared.Data.Entities;
+
+public class User : BaseDBEntity
+{
+
+}
