@@ -4,4 +4,5 @@ namespace Shared.DB.Interfaces;
 
 public interface ISeriesRepository : IBaseEntityRepository<Series>
 {
+    Task<Series?> FindByCodeAsync(string code, string[]? includes = null);
 }

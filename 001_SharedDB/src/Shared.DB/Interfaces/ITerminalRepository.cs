@@ -4,4 +4,5 @@ namespace Shared.DB.Interfaces;
 
 public interface ITerminalRepository : IBaseEntityRepository<Terminal>
 {
+    Task<Terminal?> FindByCodeAsync(string code, string[]? includes = null);
 }

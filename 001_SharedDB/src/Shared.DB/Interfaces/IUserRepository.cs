@@ -4,4 +4,6 @@ namespace Shared.DB.Interfaces;
 
 public interface IUserRepository : IBaseEntityRepository<User>
 {
+    Task<User?> FindByUsernameAsync(string username, string[]? includes = null);
+    Task<User?> FindByPinCodeAsync(string pinCode, string[]? includes = null);
 }

@@ -4,5 +4,6 @@ namespace Shared.Data.Entities;
 
 public class User : BaseDBEntity
 {
-
+    public string? PinCode { get; set; }
+    public string? Username { get; set; }
 }

@@ -1,0 +1,19 @@
+using Shared.Data.DbContexts;
+using Shared.Data.Entities;
+using Shared.DB.Interfaces;
+using Shared.Events.Interfaces;
+using Shared.Interfaces;
+
+namespace Shared.DB.Services
+{
+    public class ProductTypeService : BaseDBEntityService<ProductType>, IProductTypeService
+    {
+        public ProductTypeService(
+            AppDbContext dbContext,
+            IProductTypeRepository productTypeRepository,
+            IEntityEventStore entityEventStore)
+            : base(dbContext, productTypeRepository, entityEventStore)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Shared.Data.DbContexts;
+using Shared.Data.Entities;
+using Shared.DB.Interfaces;
+using Shared.Events.Interfaces;
+using Shared.Interfaces;
+
+namespace Shared.DB.Services
+{
+    public class ProductionStateService : BaseDBEntityService<ProductionState>, IProductionStateService
+    {
+        public ProductionStateService(
+            AppDbContext dbContext,
+            IProductionStateRepository productionStateRepository,
+            IEntityEventStore entityEventStore)
+            : base(dbContext, productionStateRepository, entityEventStore)
+        {
+        }
+    }
+}

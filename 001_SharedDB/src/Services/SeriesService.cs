@@ -1,0 +1,27 @@
+using Shared.Data.DbContexts;
+using Shared.Data.Entities;
+using Shared.DB.Interfaces;
+using Shared.Events.Interfaces;
+using Shared.Interfaces;
+
+namespace Shared.DB.Services
+{
+    public class SeriesService : BaseDBEntityService<Series>, ISeriesService
+    {
+        private readonly ISeriesRepository _seriesRepository;
+
+        public SeriesService(
+            AppDbContext dbContext,
+            ISeriesRepository seriesRepository,
+            IEntityEventStore entityEventStore)
+            : base(dbContext, seriesRepository, entityEventStore)
+        {
+            _seriesRepository = seriesRepository;
+        }
+
+        public async Task<Series?> FindByCodeAsync(string code, string[]? includes = null)
+        {
+            return await _seriesRepository.FindByCodeAsync(code, includes);
+        }
+    }
+}
