@@ -1,6 +1,5 @@
 using System.Text.Json;
 using Shared.Interfaces;
-using Shared.Utils;
 
 namespace BarnEntry.Configuration;
 

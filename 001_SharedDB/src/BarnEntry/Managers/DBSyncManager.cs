@@ -3,10 +3,8 @@ using Microsoft.EntityFrameworkCore.Metadata.Conventions;
 using Microsoft.Extensions.Logging;
 using Microsoft.VisualBasic;
 using Shared.Client;
-using Shared.Client.Handlers;
 using Shared.Client.Interfaces;
 using Shared.Client.Managers;
-using Shared.Common.Constants;
 using Shared.Data.Entities;
 using Shared.Data.Filters;
 using Shared.DB.Interfaces;
@@ -18,7 +16,7 @@ using System.Threading.Tasks;
 
 namespace BarnEntry.Managers
 {
-    public class DBSyncManager
+    public class DBSyncManager : IDocumentSynchronizer
     {
         private readonly IApiClient _apiClient;
         private readonly SessionManager _sessionManager;

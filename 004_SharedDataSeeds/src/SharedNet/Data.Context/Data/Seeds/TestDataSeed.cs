@@ -363,5 +363,24 @@ public static class TestDataSeed
           }
       });
     #endregion
+  
+
+    #region ReportFiles
+      modelBuilder.Entity<ReportFile>().HasData(new ReportFile[]
+      {
+        new()
+        {
+          Id = Guid.Parse("0B7E4C52-5A1D-4C8E-9E0B-6C1F2A3D4E51"),
+          Path = @"documents\transport.frx",
+          Content = System.Text.Encoding.UTF8.GetBytes("Guia de transporte: Company, Document, QRCodes")
+        },
+        new()
+        {
+          Id = Guid.Parse("0B7E4C52-5A1D-4C8E-9E0B-6C1F2A3D4E52"),
+          Path = @"palletLabels\labels.frx",
+          Content = System.Text.Encoding.UTF8.GetBytes("Etiquetas de palete: Company, Document")
+        }
+      });
+    #endregion
   }
 }
