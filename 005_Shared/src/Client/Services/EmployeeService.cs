@@ -104,7 +104,7 @@ public class EmployeeService : IEmployeeService
     public async Task<(int created, int updated)> SaveManyAsync(List<Employee> employees)
     {
         var result = await _apiClient.Hub.Employee_SaveManyAsync(employees);
-        _entityEventStore.Raise(new EntitiesChangedEvent<Employee>(result.created, result.updated));
+        _entityEventStore.Raise(new EntitiesChangedEvent<Employee>(result.createdCount, result.updatedCount));
         return result;
     }
 }

@@ -43,8 +43,8 @@ namespace Shared.Interfaces
         #endregion
 
         #region Authentication
-        public Task<(User, string)?> Auth_Login(string username, string password);
-        public Task<(User, string)?> Auth_LoginWithPinCode(string pinCode);
+        public Task<(User user, string token)?> Auth_Login(string username, string password);
+        public Task<(User user, string token)?> Auth_LoginWithPinCode(string pinCode);
         #endregion
 
         #region ActivityStatus
@@ -128,7 +128,7 @@ namespace Shared.Interfaces
         #endregion
         #region Sync
 
-        public Task<(int Total, int Inserted)> Customer_SaveManyAsync(List<Shared.Data.Entities.Customer> customers);
+        public Task<(int createdCount, int updatedCount)> Customer_SaveManyAsync(List<Shared.Data.Entities.Customer> customers);
         #endregion
         #endregion
 
@@ -330,7 +330,7 @@ namespace Shared.Interfaces
         #endregion
         #region Sync
 
-        public Task<(int Total, int Inserted)> Driver_SaveManyAsync(List<Shared.Data.Entities.Driver> drivers);
+        public Task<(int createdCount, int updatedCount)> Driver_SaveManyAsync(List<Shared.Data.Entities.Driver> drivers);
 
         #endregion
         #endregion
@@ -456,7 +456,7 @@ namespace Shared.Interfaces
 
         #region Sync
 
-        public Task<(int Total, int Inserted)> Employee_SaveManyAsync(List<Shared.Data.Entities.Employee> employee);
+        public Task<(int createdCount, int updatedCount)> Employee_SaveManyAsync(List<Shared.Data.Entities.Employee> employee);
 
         #endregion
         #endregion
@@ -670,7 +670,7 @@ namespace Shared.Interfaces
 
         #region Sync
 
-        public Task<(int Total, int Inserted)> Product_SaveManyAsync(List<Shared.Data.Entities.Product> products);
+        public Task<(int createdCount, int updatedCount)> Product_SaveManyAsync(List<Shared.Data.Entities.Product> products);
 
         #endregion
         #endregion
@@ -803,7 +803,7 @@ namespace Shared.Interfaces
         #endregion
         #region Sync
 
-        public Task<(int Total, int Inserted)> Supplier_SaveManyAsync(List<Shared.Data.Entities.Supplier> suppliers);
+        public Task<(int createdCount, int updatedCount)> Supplier_SaveManyAsync(List<Shared.Data.Entities.Supplier> suppliers);
         #endregion
         #endregion
 
@@ -991,7 +991,7 @@ namespace Shared.Interfaces
         #endregion
         #region Sync
 
-        public Task<(int Total, int Inserted)> Vehicle_SaveManyAsync(List<Shared.Data.Entities.Vehicle> vehicles);
+        public Task<(int createdCount, int updatedCount)> Vehicle_SaveManyAsync(List<Shared.Data.Entities.Vehicle> vehicles);
         #endregion
         #endregion
 

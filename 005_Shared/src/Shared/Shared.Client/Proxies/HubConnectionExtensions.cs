@@ -6,7 +6,6 @@ namespace Shared.Client.Proxies
     using Shared.Data.Entities;
     using Shared.Data.Filters;
     using Shared.Common;
-    using Shared.Common.Models;
     using System.Collections.Generic;
     using System;
     using Shared.Common.Network;

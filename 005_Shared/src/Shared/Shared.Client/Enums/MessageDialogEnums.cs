@@ -1,0 +1,25 @@
+namespace Shared.Client.Enums;
+
+public enum MessageDialogButton
+{
+    OK,
+    Ok = OK,
+    YesNo
+}
+
+public enum MessageDialogIcon
+{
+    None,
+    Information,
+    Question,
+    Exclamation,
+    Error
+}
+
+public enum MessageDialogResult
+{
+    None,
+    OK,
+    Yes,
+    No
+}
