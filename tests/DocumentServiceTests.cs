@@ -8,7 +8,7 @@ namespace Tests;
 
 public class DocumentServiceTests
 {
-    static readonly Guid GR = Guid.Parse("705915e7-5ee3-485d-9efb-f2856df97ce8"), GT = Guid.Parse("9a8d35a9-db03-4725-9e34-f01ff85d696d");
+    internal static readonly Guid GR = Guid.Parse("705915e7-5ee3-485d-9efb-f2856df97ce8"), GT = Guid.Parse("9a8d35a9-db03-4725-9e34-f01ff85d696d");
     static readonly Guid RM = Guid.Parse("6d064491-dd82-4862-9c67-f84323ae71ee");
     static readonly Guid CEN = Guid.Parse("EBCC79D4-342F-45C1-8EFE-499F5F59C272"), CR1 = Guid.Parse("90A0715F-5B29-471F-BB6F-243DA55EE9EE");
     static readonly Guid Solo = Guid.Parse("FB15F7B3-1D0D-4DA9-9991-DE9925AA0D56"), Unit = Guid.Parse("671e777c-2576-4667-97ce-a6e16af0f923");
@@ -24,7 +24,7 @@ public class DocumentServiceTests
         new DBUOMRepository(ctx), new DBVehicleRepository(ctx), new EntityEventStore());
 
     // Two lines, each allocated to a new hatchery lot L1 and a new pallet
-    static Document NewDocument(Guid documentTypeId, Guid? originLocationId = null) => new()
+    internal static Document NewDocument(Guid documentTypeId, Guid? originLocationId = null) => new()
     {
         DocumentTypeId = documentTypeId, SeriesId = CR1, Date = new DateTime(2025, 3, 14), CreatedByEmployeeId = Employee,
         OriginLocationId = originLocationId ?? Barn, DestinationLocationId = Stock,
