@@ -11,6 +11,7 @@ public class Product : BaseDBEntity
     public int ExpirationDays { get; set; }
     public string? GTIN { get; set; }
     public string? Name { get; set; }
+    public ProductType? ProductType { get; set; }
     public Guid? ProductTypeId { get; set; }
     public string? Reference { get; set; }
     public UOM? UOM { get; set; }

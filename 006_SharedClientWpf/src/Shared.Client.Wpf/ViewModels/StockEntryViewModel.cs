@@ -3,7 +3,7 @@ using CommunityToolkit.Mvvm.Input;
 using Microsoft.Extensions.Logging;
 using Reporting.Interfaces;
 using Shared.Client.Enums;
-using Shared.Client.Extensions;
+using Shared.Client.Wpf.Models;
 using Shared.Client.Interfaces;
 using Shared.Client.Managers;
 using Shared.Client.Services;
@@ -410,7 +410,7 @@ namespace Shared.Client.Wpf.ViewModels
         {
             await UIThreadHelper.RunOnUIThreadAsync(async () =>
             {
-                var pavilions = (await _locationService.GetWithEggProductionInBuildingAsync(_terminalBuilding.Id.Value, "Parent")).Where(l => l.IsPavilion).ToList();
+                var pavilions = (await _locationService.GetWithEggProductionInBuildingAsync(_terminalBuilding.Id.Value, ["Parent"])).ToList();
                 var selectedPavilionId = SelectedPavilion?.Id;
                 Pavilions.Clear();
 
@@ -437,7 +437,7 @@ namespace Shared.Client.Wpf.ViewModels
                     return;
 
                 var pavilionId = SelectedPavilion.ParentId ?? SelectedPavilion.Id;
-                var warehouses = await _locationService.GetWithStockInBuildingAsync(pavilionId.Value, "Parent");
+                var warehouses = await _locationService.GetWithStockInBuildingAsync(pavilionId.Value, ["Parent"]);
 
                 var selectedWarehouseId = SelectedWarehouse?.Id;
 
@@ -475,7 +475,7 @@ namespace Shared.Client.Wpf.ViewModels
 
                 var eggProductionSystem = _eggProductionSystems.First(e => e.Code == eggProductionSystemCode);
 
-                var products = (await _productService.GetOfTypeAsync(_rawEggType.Id.Value, "UOM", "EggProductionSystem")).Where(p => p.EggProductionSystemId == eggProductionSystem.Id);
+                var products = (await _productService.GetOfTypeAsync(_rawEggType.Id.Value, ["UOM", "EggProductionSystem"])).Where(p => p.EggProductionSystemId == eggProductionSystem.Id);
                 var selectedProductId = SelectedProduct?.Id;
 
                 Products.Clear();
