@@ -87,6 +87,7 @@ public class BarnEntryTests
         Assert.Equal(9, await local.Locations.CountAsync());
         Assert.NotEmpty(await local.Products.ToListAsync());
         Assert.NotEmpty(await local.Employees.ToListAsync());
+        Assert.Equal("teste", (await local.Users.SingleAsync()).Username);
         Assert.Equal(2, await local.ReportFiles.CountAsync());
     }
 

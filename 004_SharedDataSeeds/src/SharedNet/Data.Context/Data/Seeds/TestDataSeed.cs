@@ -365,6 +365,18 @@ public static class TestDataSeed
     #endregion
   
 
+    #region Users
+      modelBuilder.Entity<User>().HasData(new User[]
+      {
+        new()
+        {
+          Id = Guid.Parse("6A1D3C5E-2B4F-4E8A-9C7D-1F0E2D3C4B5A"),
+          Username = "teste",
+          PinCode = "1234"
+        }
+      });
+    #endregion
+
     #region ReportFiles
       modelBuilder.Entity<ReportFile>().HasData(new ReportFile[]
       {
