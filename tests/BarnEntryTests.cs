@@ -41,6 +41,7 @@ public class BarnEntryTests
     sealed class Terminal : IAsyncDisposable
     {
         public WebApplication Server = null!;
+        public string ServerDb = Path.Combine(NewDirectory(), "server.db");
         public ServiceProvider Services = null!;
         public ApiClient ApiClient = null!;
         IDisposable _registration = null!;
@@ -48,7 +49,7 @@ public class BarnEntryTests
         public static async Task<Terminal> StartAsync()
         {
             var terminal = new Terminal();
-            terminal.Server = await ApiServerHost.StartAsync(0, Path.Combine(NewDirectory(), "server.db"));
+            terminal.Server = await ApiServerHost.StartAsync(0, terminal.ServerDb);
             var port = new Uri(terminal.Server.Urls.First()).Port;
             var appHelperService = new AppHelperService(NewDirectory());
             var settings = new AppSettings { ApiHost = "127.0.0.1", ApiPort = port, TerminalId = TR1 };
@@ -106,7 +107,7 @@ public class BarnEntryTests
     }
 
     [Fact]
-    public async Task TrySyncDocumentPushesALocalDocumentAndAnswersFalseWithoutTheServer()
+    public async Task TrySyncDocumentPushesALocalDocumentOrAnswersFalseUntilTheNextConnect()
     {
         await using var terminal = await Terminal.StartAsync();
         var document = await terminal.Services.GetRequiredService<IDocumentService>()
@@ -118,7 +119,16 @@ public class BarnEntryTests
         Assert.Equal(document.Barcode, onServer!.Barcode);
         Assert.All(onServer.DocumentLines.SelectMany(l => l.DocumentLineAllocations), a => Assert.NotNull(a.LotId));
 
-        await terminal.Server.StopAsync();
-        Assert.False(await synchronizer.TrySyncDocument(document.Id.Value));
+        var port = new Uri(terminal.Server.Urls.First()).Port;
+        await terminal.Server.DisposeAsync();
+        var offline = await terminal.Services.GetRequiredService<IDocumentService>()
+            .SaveGRAsync(DocumentServiceTests.NewDocument(DocumentServiceTests.GR));
+        Assert.False(await synchronizer.TrySyncDocument(offline.Id!.Value));
+
+        // On the next connect the terminal pushes its documents
+        terminal.Server = await ApiServerHost.StartAsync(port, terminal.ServerDb);
+        for (var i = 0; i < 100 && (!terminal.ApiClient.IsConnected || await terminal.ApiClient.Hub.Document_FindByIdAsync(offline.Id.Value) == null); i++)
+            await Task.Delay(100);
+        Assert.Equal(offline.Barcode, (await terminal.ApiClient.Hub.Document_FindByIdAsync(offline.Id.Value))?.Barcode);
     }
 }

@@ -128,6 +128,7 @@ namespace BarnEntry.Managers
             {
                 if (IsInitialSyncDone)
                 {
+                    await Task.WhenAll(SyncHandlingUnits(), SyncLots());
                     await SyncDocuments();
                 }
             };
