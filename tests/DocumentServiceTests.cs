@@ -145,5 +145,9 @@ public class DocumentServiceTests
 
         await service.SyncManyAsync([await Incoming(1, 5)]);
         Assert.Equal([5.0], (await lineRepository.GetByDocumentIdAsync(stored.Id!.Value)).Select(l => l.Quantity));
+        Assert.Equal(stored.UpdatedAt.AddMinutes(1), (await service.FindByIdAsync(stored.Id!.Value))!.UpdatedAt);
+
+        await service.SyncManyAsync([await Incoming(1, 7)]);
+        Assert.Equal([5.0], (await lineRepository.GetByDocumentIdAsync(stored.Id!.Value)).Select(l => l.Quantity));
     }
 }

@@ -1181,10 +1181,10 @@ namespace Shared.DB.Services
                 // Skips updating if the incoming document is not newer than the stored one
                 if (document.UpdatedAt <= dbDocument.UpdatedAt) return document;
                 // Updated
-                document = await _documentRepository.UpdateAsync(document);
+                document = await _documentRepository.SyncAsync(document);
             }
             else
-                document = await _documentRepository.AddAsync(document);
+                document = await _documentRepository.SyncAsync(document);
 
             await SyncDocumentLines(document, documentLines);
 
