@@ -5,7 +5,7 @@ using Shared.Client.Interfaces;
 namespace Shared.Client.Wpf.Services;
 
 /// <summary>
-/// Shows messages in a WPF MessageBox, on the UI thread.
+/// Shows messages in a WPF MessageBox, on the calling thread.
 /// </summary>
 public class MessageDialogManager : IMessageDialogManager
 {
@@ -21,10 +21,8 @@ public class MessageDialogManager : IMessageDialogManager
             _ => MessageBoxImage.None
         };
 
-        var dispatcher = Application.Current?.Dispatcher;
-        var result = dispatcher == null || dispatcher.CheckAccess()
-            ? MessageBox.Show(message, caption, messageBoxButton, messageBoxImage)
-            : dispatcher.Invoke(() => MessageBox.Show(message, caption, messageBoxButton, messageBoxImage));
+        // Shown on the calling thread: waiting for the dispatcher would hang a UI thread that waits for this call
+        var result = MessageBox.Show(message, caption, messageBoxButton, messageBoxImage);
 
         return result switch
         {
