@@ -57,8 +57,11 @@ public sealed class ApiServerTests : IClassFixture<ApiServerTests.Server>
     public async Task Add_update_and_delete_reach_the_registered_client()
     {
         var employees = new EmployeeService(_server.Client, _events);
+        Guid? createdId = null;
+        _events.RegisterHandler<EntityCreatedEvent<Employee>>(e => { createdId = e.Entity.Id; return Task.CompletedTask; });
 
         var employee = await employees.AddAsync(new Employee { Code = "T1", Name = "Ana" });
+        Assert.Equal(employee.Id, createdId);
         employee.Name = "Ana Maria";
         await employees.UpdateAsync(employee);
         Assert.True(await employees.DeleteAsync(employee));

@@ -50,7 +50,9 @@ public class DocumentServiceTests
         var service = NewService(ctx);
 
         var first = await service.SaveGRAsync(NewDocument(GR));
-        var second = await service.SaveGRAsync(NewDocument(GR));
+        var withNote = NewDocument(GR);
+        withNote.DocumentLines.Add(new DocumentLine { LineNumber = 3, LineType = "note", Description = "Entregue às 8h" });
+        var second = await service.SaveGRAsync(withNote);
 
         Assert.Equal((1, "GR.CR1000001", 2), (first.Number, first.Barcode, second.Number));
         Assert.Equal(("GR", "Pavilhao Recolha Solo", "Morada Recolha 1", "Portugal", "Stock Recolha 1", "Funcionário Teste"),
@@ -63,6 +65,8 @@ public class DocumentServiceTests
         var pallets = await new DBHandlingUnitRepository(ctx).GetAllAsync();
         Assert.Equal(["CR1WR12503140001", "CR1WR12503140002", "CR1WR12503140003", "CR1WR12503140004"],
             pallets.OrderBy(p => p.Counter).Select(p => p.LabelCode));
+        var note = Assert.Single(await new DBDocumentLineRepository(ctx).GetByDocumentIdAsync(second.Id!.Value), l => l.LineType == "note");
+        Assert.Equal(("Entregue às 8h", null), (note.Description, note.ProductId));
     }
 
     [Fact]

@@ -69,7 +69,7 @@ public class EmployeeService : IEmployeeService
     public async Task<Employee> AddAsync(Employee employee)
     {
         var result = await _apiClient.Hub.Employee_AddAsync(employee);
-        _entityEventStore.Raise(new EntityCreatedEvent<Employee>(employee));
+        _entityEventStore.Raise(new EntityCreatedEvent<Employee>(result));
         return result;
     }
 

@@ -76,7 +76,7 @@ namespace Shared.Client.Services
         public async Task<Driver> AddAsync(Driver driver)
         {
             var result = await _apiClient.Hub.Driver_AddAsync(driver);
-            _entityEventStore.Raise(new EntityCreatedEvent<Driver>(driver));
+            _entityEventStore.Raise(new EntityCreatedEvent<Driver>(result));
             return result;
         }
 

@@ -40,7 +40,7 @@ namespace Shared.Client.Services
         public async Task<EggGraderProductionSystemMapping> AddAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping)
         {
             var result = await _apiClient.Hub.EggGraderProductionSystemMapping_AddAsync(eggGraderProductionSystemMapping);
-            await _entityEventStore.Raise(new EntityCreatedEvent<EggGraderProductionSystemMapping>(eggGraderProductionSystemMapping));
+            await _entityEventStore.Raise(new EntityCreatedEvent<EggGraderProductionSystemMapping>(result));
             return result;
         }
 

@@ -51,7 +51,7 @@ public class EggGraderService : IEggGraderService
     public async Task<EggGrader> AddAsync(EggGrader eggGrader)
     {
         var result = await _apiClient.Hub.EggGrader_AddAsync(eggGrader);
-        await _entityEventStore.Raise(new EntityCreatedEvent<EggGrader>(eggGrader));
+        await _entityEventStore.Raise(new EntityCreatedEvent<EggGrader>(result));
         return result;
     }
 

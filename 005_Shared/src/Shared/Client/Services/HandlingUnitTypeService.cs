@@ -67,7 +67,7 @@ public class HandlingUnitTypeService : IHandlingUnitTypeService
     public async Task<HandlingUnitType> AddAsync(HandlingUnitType handlingUnitType)
     {
         var result = await _apiClient.Hub.HandlingUnitType_AddAsync(handlingUnitType);
-        _entityEventStore.Raise(new EntityCreatedEvent<HandlingUnitType>(handlingUnitType));
+        _entityEventStore.Raise(new EntityCreatedEvent<HandlingUnitType>(result));
         return result;
     }
 

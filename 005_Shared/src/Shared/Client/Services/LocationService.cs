@@ -75,7 +75,7 @@ public class LocationService : ILocationService
     public async Task<Location> AddAsync(Location location)
     {
         var result = await _apiClient.Hub.Location_AddAsync(location);
-        _entityEventStore.Raise(new EntityCreatedEvent<Location>(location));
+        _entityEventStore.Raise(new EntityCreatedEvent<Location>(result));
         return result;
     }
 

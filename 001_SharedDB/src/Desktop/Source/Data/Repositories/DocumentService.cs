@@ -213,6 +213,8 @@ namespace Shared.DB.Services
             {
                 if (documentLine.LineType == "section")
                     continue;
+                if (documentLine.LineType == "note")
+                    continue;
 
                 if (documentLine.Product is not null && documentLine.ProductId is null)
                     documentLine.ProductId = documentLine.Product.Id;
