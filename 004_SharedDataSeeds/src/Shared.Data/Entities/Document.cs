@@ -21,6 +21,7 @@ public class Document : BaseDBEntity
     public string? DestinationLocationPostalCode { get; set; }
     public List<DocumentLineAllocation> DocumentLineAllocations { get; set; } = [];
     public List<DocumentLine> DocumentLines { get; set; } = [];
+    public DateTime? ExpirationDate { get; set; }
     public DocumentStatus? DocumentStatus { get; set; }
     public Guid? DocumentStatusId { get; set; }
     public DocumentType? DocumentType { get; set; }
@@ -44,6 +45,7 @@ public class Document : BaseDBEntity
     public string? SeriesCode { get; set; }
     public Guid? SeriesId { get; set; }
     public Supplier? Supplier { get; set; }
+    public string? SupplierDocumentReference { get; set; }
     public Guid? SupplierId { get; set; }
     public string? SupplierName { get; set; }
     public Guid? UpdatedByEmployeeId { get; set; }

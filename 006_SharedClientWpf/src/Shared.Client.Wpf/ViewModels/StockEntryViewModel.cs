@@ -634,6 +634,7 @@ namespace Shared.Client.Wpf.ViewModels
                 SeriesId = _terminalSeries.Id,
                 Date = DateTime.Now,
                 LayDate = LayDate,
+                ExpirationDate = LayDate.AddDays(ExpirationDays),
                 DestinationLocationId = SelectedWarehouse.Id,
                 OriginLocationId = SelectedPavilion.Id,
                 DocumentTypeId = _grDocumentType.Id,
@@ -695,7 +696,7 @@ namespace Shared.Client.Wpf.ViewModels
 
             try
             {
-                await _documentPrintingService.PrintLabels(document.Id.Value, _terminal.DocumentPrinter, _terminal.LabelReport);
+                await _documentPrintingService.PrintLabels(document.Id.Value, _terminal.LabelPrinter, _terminal.LabelReport);
             }
             catch (Exception ex)
             {

@@ -290,7 +290,8 @@ namespace Shared.Client.Wpf.ViewModels
                 DocumentTypeId = _documentType.Id,
                 DocumentStatusId = _closedDocumentStatus.Id,
                 SeriesId = _series.Id,
-                Date = DateTime.Now,
+                Date = Date.Date + DateTime.Now.TimeOfDay,
+                SupplierDocumentReference = SupplierDocumentReference,
                 SupplierId = SelectedSupplier?.Id,
                 DestinationLocationId = SelectedLocation.Id
             };

@@ -55,7 +55,7 @@ public partial class EggGraderDetailWindow : Window
     {
         DataContext = this;
 
-        var eggGrader = await _eggGraderService.FindByIdAsync(_eggGraderId)
+        var eggGrader = _eggGraderId == Guid.Empty ? new EggGrader { Id = _eggGraderId } : await _eggGraderService.FindByIdAsync(_eggGraderId)
             ?? throw new Exception("Classificadora não encontrada");
 
         ItemName = eggGrader.Name;
@@ -95,7 +95,7 @@ public partial class EggGraderDetailWindow : Window
     {
         var eggGrader = new EggGrader
         {
-            Id = _eggGraderId,
+            Id = _eggGraderId == Guid.Empty ? null : _eggGraderId,
             Name = ItemName,
             MachineNumber = MachineNumber,
             ImportPath = ImportPath,
@@ -110,6 +110,7 @@ public partial class EggGraderDetailWindow : Window
             {
                 eggGrader = await _eggGraderService.AddAsync(eggGrader);
                 _eggGraderId = eggGrader.Id.Value;
+                await SaveEggGraderProductionSystemMappings();
 
                 _messageDialogManager.Show("Registo Criado!", "Successo");
             }
@@ -124,6 +125,7 @@ public partial class EggGraderDetailWindow : Window
                 }
 
                 _messageDialogManager.Show("Erro: " + messageBuilder, "Erro", Enums.MessageDialogButton.Ok, Enums.MessageDialogIcon.Error);
+                return;
             }
         }
         else
@@ -131,15 +133,42 @@ public partial class EggGraderDetailWindow : Window
             try
             {
                 await _eggGraderService.UpdateAsync(eggGrader);
+                await SaveEggGraderProductionSystemMappings();
                 _messageDialogManager.Show("Registo Atualizado!", "Successo");
             }
             catch (Exception ex)
             {
                 _messageDialogManager.Show("Erro: " + ex.Message, "Erro", Enums.MessageDialogButton.Ok, Enums.MessageDialogIcon.Error);
+                return;
             }
         }
 
         DialogResult = true;
+    }
+
+    private async Task SaveEggGraderProductionSystemMappings()
+    {
+        var currentEggGraderProductionSystemMappings = await _eggGraderProductionSystemMappingService.GetByEggGraderIdAsync(_eggGraderId);
+
+        foreach (var eggGraderProductionSystemMapping in EggGraderProductionSystemMappings)
+        {
+            var current = currentEggGraderProductionSystemMappings.FirstOrDefault(egpsm => egpsm.EggProductionSystemId == eggGraderProductionSystemMapping.EggProductionSystemId);
+
+            if (current is null && !string.IsNullOrEmpty(eggGraderProductionSystemMapping.EggGraderStringId))
+            {
+                await _eggGraderProductionSystemMappingService.AddAsync(new EggGraderProductionSystemMapping
+                {
+                    EggGraderId = _eggGraderId,
+                    EggProductionSystemId = eggGraderProductionSystemMapping.EggProductionSystemId,
+                    EggGraderStringId = eggGraderProductionSystemMapping.EggGraderStringId
+                });
+            }
+            else if (current is not null && current.EggGraderStringId != eggGraderProductionSystemMapping.EggGraderStringId)
+            {
+                current.EggGraderStringId = eggGraderProductionSystemMapping.EggGraderStringId;
+                await _eggGraderProductionSystemMappingService.UpdateAsync(current);
+            }
+        }
     }
 
     [RelayCommand]
