@@ -391,13 +391,13 @@ namespace BarnEntry.Managers
         {
             var localLastUpdatedAt = await _seriesRepository.GetLastUpdatedAt();
 
-            List<Series> Seriess;
+            List<Series> series;
             if (localLastUpdatedAt == null)
-                Seriess = await _apiHub.Series_GetAllAsync();
+                series = await _apiHub.Series_GetAllAsync();
             else
-                Seriess = await _apiHub.Series_GetUpdatedSinceAsync(localLastUpdatedAt.Value);
+                series = await _apiHub.Series_GetUpdatedSinceAsync(localLastUpdatedAt.Value);
 
-            await _seriesRepository.SyncManyAsync(Seriess);
+            await _seriesRepository.SyncManyAsync(series);
         }
         public async Task SyncSuppliers()
         {
