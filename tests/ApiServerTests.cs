@@ -126,14 +126,14 @@ public sealed class ApiServerTests : IClassFixture<ApiServerTests.Server>
     {
         readonly string _dbPath = Path.Combine(Path.GetTempPath(), $"apiserver-{Guid.NewGuid():N}.db");
         WebApplication _app = null!;
-        readonly Recorder _recorder = (Recorder)(object)DispatchProxy.Create<IApiHubClient, Recorder>();
+        readonly Recorder _recorder = (Recorder)DispatchProxy.Create<IApiHubClient, Recorder>();
         public ApiClient Client { get; private set; } = null!;
 
         public async Task InitializeAsync()
         {
             _app = await ApiServer.ApiServerHost.StartAsync(0, _dbPath);
             Client = new ApiClient(new Settings("127.0.0.1", new Uri(_app.Urls.First()).Port));
-            Client.RegisterClient((IApiHubClient)(object)_recorder);
+            Client.RegisterClient((IApiHubClient)_recorder);
             await Client.ConnectAsync(new CancellationTokenSource(TimeSpan.FromSeconds(30)).Token);
         }
 
