@@ -25,21 +25,18 @@ public class EggGraderService : IEggGraderService
 
     public async Task<List<EggGrader>> GetAllAsync(string[]? includes = null)
     {
-        var result = await _apiClient.Hub.EggGrader_GetAllAsync(includes);
-        return result;
+        return await _apiClient.Hub.EggGrader_GetAllAsync(includes);
     }
 
     public async Task<PaginatedResult<EggGrader>> GetPaginatedAsync(int pageNumber, int pageSize,
         string? search = null, string[]? includes = null)
     {
-        var result = await _apiClient.Hub.EggGrader_GetPaginatedAsync(pageNumber, pageSize, search, includes);
-        return result;
+        return await _apiClient.Hub.EggGrader_GetPaginatedAsync(pageNumber, pageSize, search, includes);
     }
 
     public async Task<List<EggGrader>> GetUpdatedSinceAsync(DateTime dateTime)
     {
-        var result = await _apiClient.Hub.EggGrader_GetUpdatedSinceAsync(dateTime);
-        return result;
+        return await _apiClient.Hub.EggGrader_GetUpdatedSinceAsync(dateTime);
 
     }
 

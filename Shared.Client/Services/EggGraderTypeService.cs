@@ -25,8 +25,7 @@ public class EggGraderTypeService : IEggGraderTypeService
 
     public async Task<List<EggGraderType>> GetUpdatedSinceAsync(DateTime dateTime)
     {
-        var returnValue = await _apiClient.Hub.EggGraderType_GetUpdatedSinceAsync(dateTime);
-        return returnValue;
+        return await _apiClient.Hub.EggGraderType_GetUpdatedSinceAsync(dateTime);
 
     }
 

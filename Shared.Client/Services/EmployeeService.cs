@@ -32,9 +32,7 @@ public class EmployeeService : IEmployeeService
 
     public async Task<List<Employee>> GetUpdatedSinceAsync(DateTime dateTime)
     {
-        var returnValue = await _apiClient.Hub.Employee_GetUpdatedSinceAsync(dateTime);
-
-        return returnValue  ;
+        return await _apiClient.Hub.Employee_GetUpdatedSinceAsync(dateTime);
     }
 
     public async Task<List<Employee>> GetAllAsync(string[]? includes = null)

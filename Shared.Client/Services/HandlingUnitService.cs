@@ -25,8 +25,7 @@ public class HandlingUnitService : IHandlingUnitService
 
     public async Task<List<HandlingUnit>> GetUpdatedSinceAsync(DateTime dateTime, HandlingUnitFilter? filter = null, string[]? includes = null)
     {
-        var returnValue = await _apiClient.Hub.HandlingUnit_GetUpdatedSinceAsync(dateTime, filter, includes);
-        return returnValue;
+        return await _apiClient.Hub.HandlingUnit_GetUpdatedSinceAsync(dateTime, filter, includes);
     }
 
     public async Task<List<HandlingUnit>> GetByIdsAsync(IEnumerable<Guid> ids, string[]? includes = null)

@@ -33,8 +33,7 @@ public class HandlingUnitTypeService : IHandlingUnitTypeService
 
     public async Task<List<HandlingUnitType>> GetUpdatedSinceAsync(DateTime dateTime)
     {
-        var returnValue = await _apiClient.Hub.HandlingUnitType_GetUpdatedSinceAsync(dateTime);
-        return returnValue;
+        return await _apiClient.Hub.HandlingUnitType_GetUpdatedSinceAsync(dateTime);
 
     }
 

@@ -31,8 +31,7 @@ public class LocationService : ILocationService
     public async Task<List<Location>> GetFilteredByTypeAsync(LocationType type)
     {
         var allLocations = await GetAllAsync();
-        var filteredLocations = allLocations.Where(l => l.TypeId == type.Id ).ToList();
-        return filteredLocations;
+        return allLocations.Where(l => l.TypeId == type.Id ).ToList();
     }
 
     public async Task<List<Location>> GetAllAsync(string[]? includes = null)
@@ -42,9 +41,7 @@ public class LocationService : ILocationService
 
     public async Task<List<Location>> GetUpdatedSinceAsync(DateTime dateTime)
     {
-        var returnValue = await _apiClient.Hub.Location_GetUpdatedSinceAsync(dateTime);
-
-        return returnValue;
+        return await _apiClient.Hub.Location_GetUpdatedSinceAsync(dateTime);
     }
 
     public async Task<PaginatedResult<Location>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null)

@@ -26,8 +26,7 @@ public class LocationTypeService : ILocationTypeService
 
     public async Task<List<LocationType>> GetUpdatedSinceAsync(DateTime dateTime)
     {
-        var returnValue = await _apiClient.Hub.LocationType_GetUpdatedSinceAsync(dateTime);
-        return returnValue;
+        return await _apiClient.Hub.LocationType_GetUpdatedSinceAsync(dateTime);
 
     }
 }

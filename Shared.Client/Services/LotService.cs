@@ -37,8 +37,7 @@ public class LotService : ILotService
 
     public async Task<List<Lot>> GetUpdatedSinceAsync(DateTime dateTime, LotFilter? filter = null, string[]? includes = null)
     {
-        var returnValue = await _apiClient.Hub.Lot_GetUpdatedSinceAsync(dateTime, filter, includes);
-        return returnValue;
+        return await _apiClient.Hub.Lot_GetUpdatedSinceAsync(dateTime, filter, includes);
     }
 
     public async Task<PaginatedResult<Lot>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null)

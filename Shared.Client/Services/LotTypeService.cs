@@ -31,7 +31,6 @@ public class LotTypeService : ILotTypeService
 
     public async Task<List<LotType>> GetUpdatedSinceAsync(DateTime dateTime)
     {
-        var returnValue = await _apiClient.Hub.LotType_GetUpdatedSinceAsync(dateTime);
-        return returnValue;
+        return await _apiClient.Hub.LotType_GetUpdatedSinceAsync(dateTime);
     }
 }
