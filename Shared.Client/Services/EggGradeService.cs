@@ -7,9 +7,9 @@ public class EggGradeService
 {
     readonly IApiClient _apiClient;
 
-    public EggGradeService(IApiClient apiCLient)
+    public EggGradeService(IApiClient apiClient)
     {
-       _apiClient = apiCLient;
+       _apiClient = apiClient;
     }
 
 

@@ -8,9 +8,9 @@ public class EggProductionSystemService : IEggProductionSystemService
 {
     readonly IApiClient _apiClient;
 
-    public EggProductionSystemService(IApiClient apiCLient)
+    public EggProductionSystemService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
 

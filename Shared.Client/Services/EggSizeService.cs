@@ -7,9 +7,9 @@ public class EggSizeService
 {
     readonly IApiClient _apiClient;
 
-    public EggSizeService(IApiClient apiCLient)
+    public EggSizeService(IApiClient apiClient)
     {
-       _apiClient = apiCLient;
+       _apiClient = apiClient;
     }
 
 

@@ -15,9 +15,9 @@ public class EmployeeService : IEmployeeService
     readonly IApiClient _apiClient;
     private readonly IEntityEventStore _entityEventStore;
 
-    public EmployeeService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public EmployeeService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

@@ -12,9 +12,9 @@ public class HandlingUnitService : IHandlingUnitService
     readonly IApiClient _apiClient;
     readonly IEntityEventStore _entityEventStore;
 
-    public HandlingUnitService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public HandlingUnitService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

@@ -14,9 +14,9 @@ public class HandlingUnitTypeService : IHandlingUnitTypeService
     readonly IApiClient _apiClient;
     readonly IEntityEventStore _entityEventStore;
 
-    public HandlingUnitTypeService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public HandlingUnitTypeService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

@@ -10,9 +10,9 @@ public class InventoryService : IInventoryService
 {
     readonly IApiClient _apiClient;
 
-    public InventoryService(IApiClient apiCLient)
+    public InventoryService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<List<StockLevel>> GetStockLevelsAsync(InventoryFilter? filter = null)

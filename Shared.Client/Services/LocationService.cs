@@ -17,9 +17,9 @@ public class LocationService : ILocationService
     readonly IApiClient _apiClient;
     private readonly IEntityEventStore _entityEventStore;
 
-    public LocationService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public LocationService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

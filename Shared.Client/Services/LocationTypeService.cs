@@ -8,9 +8,9 @@ public class LocationTypeService : ILocationTypeService
 {
     readonly IApiClient _apiClient;
 
-    public LocationTypeService(IApiClient apiCLient)
+    public LocationTypeService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<LocationType?> FindByIdAsync(Guid id, string[]? includes = null)

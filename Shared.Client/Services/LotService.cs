@@ -14,9 +14,9 @@ public class LotService : ILotService
     readonly IApiClient _apiClient;
     readonly IEntityEventStore _entityEventStore;
 
-    public LotService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public LotService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

@@ -13,9 +13,9 @@ public class LotTypeService : ILotTypeService
     readonly IApiClient _apiClient;
     readonly IEntityEventStore _entityEventStore;
 
-    public LotTypeService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public LotTypeService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 
