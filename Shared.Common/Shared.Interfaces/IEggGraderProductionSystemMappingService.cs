@@ -12,5 +12,5 @@ public interface IEggGraderProductionSystemMappingService
     Task<List<EggGraderProductionSystemMapping>> GetUpdatedSinceAsync(DateTime dateTime);
     Task<EggGraderProductionSystemMapping> AddAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping);
     Task<EggGraderProductionSystemMapping> UpdateAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping);
-    Task<bool> DeleteAsync(EggGraderProductionSystemMapping eggGraeggGraderProductionSystemMappingder);
+    Task<bool> DeleteAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping);
 }
