@@ -551,9 +551,9 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<List<DocumentTypeDocumentStatusMapping>>("DocumentTypeDocumentStatusMapping_GetUpdatedSinceAsync", dateTime);
             }
 
-            public Task<Driver> Driver_FindByIdAsync(System.Guid seriesId, string[] includes)
+            public Task<Driver> Driver_FindByIdAsync(System.Guid id, string[] includes)
             {
-                return this.connection.InvokeAsync<Driver>("Driver_FindByIdAsync", seriesId, includes);
+                return this.connection.InvokeAsync<Driver>("Driver_FindByIdAsync", id, includes);
             }
 
             public Task<List<Driver>> Driver_GetAllAsync(string[] includes)

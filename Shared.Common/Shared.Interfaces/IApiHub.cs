@@ -305,7 +305,7 @@ namespace Shared.Interfaces
 
         #region Actions
 
-        public Task<Shared.Data.Entities.Driver> Driver_FindByIdAsync(Guid seriesId, string[]? includes = null);
+        public Task<Shared.Data.Entities.Driver> Driver_FindByIdAsync(Guid id, string[]? includes = null);
 
 
         public Task<List<Shared.Data.Entities.Driver>> Driver_GetAllAsync(string[]? includes = null);

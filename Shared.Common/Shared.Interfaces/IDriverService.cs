@@ -8,7 +8,7 @@ namespace Shared.Interfaces;
 
 public interface IDriverService
 {
-    Task<Driver?> FindByIdAsync(Guid seriesId, string[]? includes = null);
+    Task<Driver?> FindByIdAsync(Guid id, string[]? includes = null);
     Task<List<Driver>> GetAllAsync(string[]? includes = null);
     Task<List<Driver>> GetUpdatedSinceAsync(DateTime dateTime);
 

@@ -8,7 +8,7 @@ namespace Shared.Interfaces;
 
 public interface IEmployeeService
 {
-    Task<Employee> FindByIdAsync(Guid seriesId, string[] includes = null);
+    Task<Employee> FindByIdAsync(Guid id, string[] includes = null);
     Task<Employee> FindByCodeAsync(string code, string[] includes = null);
     Task<List<Employee>> GetUpdatedSinceAsync(DateTime dateTime);
     Task<List<Employee>> GetAllAsync(string[] includes = null);

@@ -7,7 +7,7 @@ namespace Shared.Interfaces
 {
     public interface IHandlingUnitTypeService
     {
-        Task<HandlingUnitType?> FindByIdAsync(Guid seriesId, string[]? includes = null);
+        Task<HandlingUnitType?> FindByIdAsync(Guid id, string[]? includes = null);
         Task<List<HandlingUnitType>> GetAllAsync(string[]? includes = null);
         Task<List<HandlingUnitType>> GetUpdatedSinceAsync(DateTime dateTime);
         Task<PaginatedResult<HandlingUnitType>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includeProperties = null);

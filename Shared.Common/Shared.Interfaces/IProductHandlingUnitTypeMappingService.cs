@@ -7,7 +7,7 @@ namespace Shared.Interfaces
 {
     public interface IProductHandlingUnitTypeMappingService
     {
-        Task<ProductHandlingUnitTypeMapping?> FindByIdAsync(Guid seriesId, string[]? includes = null);
+        Task<ProductHandlingUnitTypeMapping?> FindByIdAsync(Guid id, string[]? includes = null);
         Task<List<ProductHandlingUnitTypeMapping>> GetAllAsync(ProductHandlingUnitTypeMappingFilter? filter = null, string[]? includes = null);
         Task<List<ProductHandlingUnitTypeMapping>> GetUpdatedSinceAsync(DateTime dateTime);
         Task<PaginatedResult<ProductHandlingUnitTypeMapping>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includeProperties = null);

@@ -6,7 +6,7 @@ namespace Shared.Interfaces
 {
     public interface ISupplierService
     {
-        Task<Supplier?> FindByIdAsync(Guid seriesId, string[]? includes = null);
+        Task<Supplier?> FindByIdAsync(Guid id, string[]? includes = null);
         Task<Supplier?> FindByCodeAsync(string code, string[]? includes = null);
         Task<List<Supplier>> GetAllAsync(string[]? includes = null);
         Task<List<Supplier>> GetUpdatedSinceAsync(DateTime dateTime);

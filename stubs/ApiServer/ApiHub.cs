@@ -118,7 +118,7 @@ public class ApiHub : Hub<IApiHubClient>
     public async Task<Driver> Driver_UpdateAsync(Driver driver) => await Updated(driver, Clients.All.Driver_Updated);
     public async Task<bool> Driver_DeleteAsync(Driver driver) => await Deleted(driver, Clients.All.Driver_Deleted);
     public async Task<(int createdCount, int updatedCount)> Driver_SaveManyAsync(List<Driver> drivers) => await SavedMany(drivers, Clients.All.Drivers_Changed);
-    public async Task<Driver> Driver_FindByIdAsync(Guid seriesId, string[]? includes = null) => await Service<Driver>().FindByIdAsync(seriesId, includes);
+    public async Task<Driver> Driver_FindByIdAsync(Guid id, string[]? includes = null) => await Service<Driver>().FindByIdAsync(id, includes);
     public async Task<List<Driver>> Driver_GetAllAsync(string[]? includes = null) => await Service<Driver>().GetAllAsync(includes);
     public async Task<Driver?> Driver_GetFirstAsync(List<OrderCriterion<Driver>>? orderCriteria = null, string[]? includes = null) => await Service<Driver>().GetFirstAsync(orderCriteria, includes);
     public async Task<Driver?> Driver_GetLastAsync(List<OrderCriterion<Driver>>? orderCriteria = null, string[]? includes = null) => await Service<Driver>().GetLastAsync(orderCriteria, includes);
