@@ -17,7 +17,7 @@ namespace Shared.Interfaces
         Task<Series?> GetPreviousAsync(Guid currentId, List<OrderCriterion<Series>>? orderCriteria = null, string[]? includes = null);
         Task<Series> AddAsync(Series series);
         Task<Series> UpdateAsync(Series series);
-        Task<Series> SaveAsync(Series vehicle);
+        Task<Series> SaveAsync(Series series);
         Task<bool> DeleteAsync(Series series);
     }
 }
