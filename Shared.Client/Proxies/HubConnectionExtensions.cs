@@ -1365,19 +1365,19 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<List<Terminal>>("Terminal_GetAllAsync", includes);
             }
 
-            public Task<Terminal> Terminal_AddAsync(Terminal supplier)
+            public Task<Terminal> Terminal_AddAsync(Terminal terminal)
             {
-                return this.connection.InvokeAsync<Terminal>("Terminal_AddAsync", supplier);
+                return this.connection.InvokeAsync<Terminal>("Terminal_AddAsync", terminal);
             }
 
-            public Task<Terminal> Terminal_UpdateAsync(Terminal supplier)
+            public Task<Terminal> Terminal_UpdateAsync(Terminal terminal)
             {
-                return this.connection.InvokeAsync<Terminal>("Terminal_UpdateAsync", supplier);
+                return this.connection.InvokeAsync<Terminal>("Terminal_UpdateAsync", terminal);
             }
 
-            public Task<bool> Terminal_DeleteAsync(Terminal supplier)
+            public Task<bool> Terminal_DeleteAsync(Terminal terminal)
             {
-                return this.connection.InvokeAsync<bool>("Terminal_DeleteAsync", supplier);
+                return this.connection.InvokeAsync<bool>("Terminal_DeleteAsync", terminal);
             }
 
             public Task<List<TerminalScreen>> TerminalScreen_GetAllAsync(string[] includes)
@@ -1565,19 +1565,19 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<User>("User_GetPreviousAsync", currentId, orderCriteria, includes);
             }
 
-            public Task<User> User_AddAsync(User customer)
+            public Task<User> User_AddAsync(User user)
             {
-                return this.connection.InvokeAsync<User>("User_AddAsync", customer);
+                return this.connection.InvokeAsync<User>("User_AddAsync", user);
             }
 
-            public Task<User> User_UpdateAsync(User customer)
+            public Task<User> User_UpdateAsync(User user)
             {
-                return this.connection.InvokeAsync<User>("User_UpdateAsync", customer);
+                return this.connection.InvokeAsync<User>("User_UpdateAsync", user);
             }
 
-            public Task<bool> User_DeleteAsync(User customer)
+            public Task<bool> User_DeleteAsync(User user)
             {
-                return this.connection.InvokeAsync<bool>("User_DeleteAsync", customer);
+                return this.connection.InvokeAsync<bool>("User_DeleteAsync", user);
             }
 
             public Task<List<Vehicle>> Vehicle_GetAllAsync(string[] includes)

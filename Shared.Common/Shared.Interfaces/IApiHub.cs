@@ -829,11 +829,11 @@ namespace Shared.Interfaces
 
         public Task<List<Shared.Data.Entities.Terminal>> Terminal_GetAllAsync(string[]? includes = null);
 
-        public Task<Shared.Data.Entities.Terminal> Terminal_AddAsync(Terminal supplier);
+        public Task<Shared.Data.Entities.Terminal> Terminal_AddAsync(Terminal terminal);
 
-        public Task<Shared.Data.Entities.Terminal> Terminal_UpdateAsync(Terminal supplier);
+        public Task<Shared.Data.Entities.Terminal> Terminal_UpdateAsync(Terminal terminal);
 
-        public Task<bool> Terminal_DeleteAsync(Terminal supplier);
+        public Task<bool> Terminal_DeleteAsync(Terminal terminal);
         #endregion
         #endregion
 
@@ -950,11 +950,11 @@ namespace Shared.Interfaces
 
         public Task<Shared.Data.Entities.User?> User_GetPreviousAsync(Guid currentId, List<OrderCriterion<Shared.Data.Entities.User>>? orderCriteria = null, string[]? includes = null);
 
-        public Task<Shared.Data.Entities.User> User_AddAsync(Shared.Data.Entities.User customer);
+        public Task<Shared.Data.Entities.User> User_AddAsync(Shared.Data.Entities.User user);
 
-        public Task<Shared.Data.Entities.User> User_UpdateAsync(Shared.Data.Entities.User customer);
+        public Task<Shared.Data.Entities.User> User_UpdateAsync(Shared.Data.Entities.User user);
 
-        public Task<bool> User_DeleteAsync(Shared.Data.Entities.User customer);
+        public Task<bool> User_DeleteAsync(Shared.Data.Entities.User user);
 
 
         #endregion
