@@ -183,22 +183,22 @@ public class ApiHubClient : IApiHubClient
         await _entityEventStore.Raise(new EntitiesChangedEvent<Product>(createdCount, updatedCount, deletedCount));
     }
 
-    public async Task ProductHandlingUnitTypeMapping_Created(ProductHandlingUnitTypeMapping handlingUnitType)
+    public async Task ProductHandlingUnitTypeMapping_Created(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
     {
         await _dbSyncManager.SyncProductHandlingUnitTypeMappings();
-        await _entityEventStore.Raise(new EntityCreatedEvent<ProductHandlingUnitTypeMapping>(handlingUnitType));
+        await _entityEventStore.Raise(new EntityCreatedEvent<ProductHandlingUnitTypeMapping>(productHandlingUnitTypeMapping));
     }
 
-    public async Task ProductHandlingUnitTypeMapping_Updated(ProductHandlingUnitTypeMapping handlingUnitType)
+    public async Task ProductHandlingUnitTypeMapping_Updated(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
     {
         await _dbSyncManager.SyncProductHandlingUnitTypeMappings();
-        await _entityEventStore.Raise(new EntityUpdatedEvent<ProductHandlingUnitTypeMapping>(handlingUnitType));
+        await _entityEventStore.Raise(new EntityUpdatedEvent<ProductHandlingUnitTypeMapping>(productHandlingUnitTypeMapping));
     }
 
-    public async Task ProductHandlingUnitTypeMapping_Deleted(ProductHandlingUnitTypeMapping handlingUnitType)
+    public async Task ProductHandlingUnitTypeMapping_Deleted(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
     {
         await _dbSyncManager.SyncProductHandlingUnitTypeMappings();
-        await _entityEventStore.Raise(new EntityDeletedEvent<ProductHandlingUnitTypeMapping>(handlingUnitType));
+        await _entityEventStore.Raise(new EntityDeletedEvent<ProductHandlingUnitTypeMapping>(productHandlingUnitTypeMapping));
     }
 
     public async Task ReportFile_Created(ReportFile reportFile) {

@@ -82,9 +82,9 @@ namespace Shared.Client.Proxies
                 connection.On<Shared.Data.Entities.Product>("Product_Updated", (product) => provider.Product_Updated(product)),
                 connection.On<Shared.Data.Entities.Product>("Product_Deleted", (product) => provider.Product_Deleted(product)),
                 connection.On<System.Int32, System.Int32, System.Int32>("Products_Changed", (createdCount, updatedCount, deletedCount) => provider.Products_Changed(createdCount, updatedCount, deletedCount)),
-                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Created", (handlingUnitType) => provider.ProductHandlingUnitTypeMapping_Created(handlingUnitType)),
-                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Updated", (handlingUnitType) => provider.ProductHandlingUnitTypeMapping_Updated(handlingUnitType)),
-                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Deleted", (handlingUnitType) => provider.ProductHandlingUnitTypeMapping_Deleted(handlingUnitType)),
+                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Created", (productHandlingUnitTypeMapping) => provider.ProductHandlingUnitTypeMapping_Created(productHandlingUnitTypeMapping)),
+                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Updated", (productHandlingUnitTypeMapping) => provider.ProductHandlingUnitTypeMapping_Updated(productHandlingUnitTypeMapping)),
+                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Deleted", (productHandlingUnitTypeMapping) => provider.ProductHandlingUnitTypeMapping_Deleted(productHandlingUnitTypeMapping)),
                 connection.On<Shared.Data.Entities.ReportFile>("ReportFile_Created", (reportFile) => provider.ReportFile_Created(reportFile)),
                 connection.On<Shared.Data.Entities.ReportFile>("ReportFile_Updated", (reportFile) => provider.ReportFile_Updated(reportFile)),
                 connection.On<Shared.Data.Entities.ReportFile>("ReportFile_Deleted", (reportFile) => provider.ReportFile_Deleted(reportFile)),
@@ -1131,19 +1131,19 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<PaginatedResult<ProductHandlingUnitTypeMapping>>("ProductHandlingUnitTypeMapping_GetPaginatedAsync", pageNumber, pageSize, search, includes);
             }
 
-            public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping handlingUnitType)
+            public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
             {
-                return this.connection.InvokeAsync<ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_AddAsync", handlingUnitType);
+                return this.connection.InvokeAsync<ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_AddAsync", productHandlingUnitTypeMapping);
             }
 
-            public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping handlingUnitType)
+            public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
             {
-                return this.connection.InvokeAsync<ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_UpdateAsync", handlingUnitType);
+                return this.connection.InvokeAsync<ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_UpdateAsync", productHandlingUnitTypeMapping);
             }
 
-            public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping handlingUnitType)
+            public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
             {
-                return this.connection.InvokeAsync<bool>("ProductHandlingUnitTypeMapping_DeleteAsync", handlingUnitType);
+                return this.connection.InvokeAsync<bool>("ProductHandlingUnitTypeMapping_DeleteAsync", productHandlingUnitTypeMapping);
             }
 
             public Task<List<ProductEggSizeMapping>> ProductEggSizeMapping_GetAllAsync(ProductEggSizeMappingFilter filter, string[] includes)

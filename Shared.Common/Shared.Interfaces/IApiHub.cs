@@ -688,11 +688,11 @@ namespace Shared.Interfaces
 
         public Task<PaginatedResult<Shared.Data.Entities.ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null);
 
-        public Task<Shared.Data.Entities.ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping handlingUnitType);
+        public Task<Shared.Data.Entities.ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping);
 
-        public Task<Shared.Data.Entities.ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping handlingUnitType);
+        public Task<Shared.Data.Entities.ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping);
 
-        public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping handlingUnitType);
+        public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping);
         #endregion
         #endregion
         #region ProductEggSizeMapping

@@ -58,9 +58,9 @@ public interface IApiHubClient
     Task Products_Changed(int createdCount, int updatedCount, int deletedCount);
 
     // ProductHandlingUnitTypeMapping
-    Task ProductHandlingUnitTypeMapping_Created(ProductHandlingUnitTypeMapping handlingUnitType);
-    Task ProductHandlingUnitTypeMapping_Updated(ProductHandlingUnitTypeMapping handlingUnitType);
-    Task ProductHandlingUnitTypeMapping_Deleted(ProductHandlingUnitTypeMapping handlingUnitType);
+    Task ProductHandlingUnitTypeMapping_Created(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping);
+    Task ProductHandlingUnitTypeMapping_Updated(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping);
+    Task ProductHandlingUnitTypeMapping_Deleted(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping);
 
     // ReportFile
     Task ReportFile_Created(ReportFile reportFile);
