@@ -491,14 +491,14 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<List<DocumentLine>>("DocumentLine_GetByDocumentIdAsync", documentId, includes);
             }
 
-            public Task<DocumentLine> DocumentLine_AddAsync(DocumentLine document)
+            public Task<DocumentLine> DocumentLine_AddAsync(DocumentLine documentLine)
             {
-                return this.connection.InvokeAsync<DocumentLine>("DocumentLine_AddAsync", document);
+                return this.connection.InvokeAsync<DocumentLine>("DocumentLine_AddAsync", documentLine);
             }
 
-            public Task<DocumentLine> DocumentLine_UpdateAsync(DocumentLine document)
+            public Task<DocumentLine> DocumentLine_UpdateAsync(DocumentLine documentLine)
             {
-                return this.connection.InvokeAsync<DocumentLine>("DocumentLine_UpdateAsync", document);
+                return this.connection.InvokeAsync<DocumentLine>("DocumentLine_UpdateAsync", documentLine);
             }
 
             public Task<List<DocumentLineAllocation>> DocumentLineAllocation_GetByDocumentLineIdAsync(System.Guid documentLineId, string[] includes)

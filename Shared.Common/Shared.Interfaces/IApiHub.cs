@@ -223,10 +223,10 @@ namespace Shared.Interfaces
         public Task<List<Shared.Data.Entities.DocumentLine>> DocumentLine_GetByDocumentIdAsync(Guid documentId, string[]? includes = null);
 
 
-        public Task<Shared.Data.Entities.DocumentLine> DocumentLine_AddAsync(Shared.Data.Entities.DocumentLine document);
+        public Task<Shared.Data.Entities.DocumentLine> DocumentLine_AddAsync(Shared.Data.Entities.DocumentLine documentLine);
 
 
-        public Task<Shared.Data.Entities.DocumentLine> DocumentLine_UpdateAsync(Shared.Data.Entities.DocumentLine document);
+        public Task<Shared.Data.Entities.DocumentLine> DocumentLine_UpdateAsync(Shared.Data.Entities.DocumentLine documentLine);
         #endregion
         #endregion
 
