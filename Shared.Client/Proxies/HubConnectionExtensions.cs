@@ -1166,19 +1166,19 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<List<ProductEggSizeMapping>>("ProductEggSizeMapping_GetByProductIdAsync", id, includes);
             }
 
-            public Task<ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping ProductEggSizeMapping)
+            public Task<ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping productEggSizeMapping)
             {
-                return this.connection.InvokeAsync<ProductEggSizeMapping>("ProductEggSizeMapping_AddAsync", ProductEggSizeMapping);
+                return this.connection.InvokeAsync<ProductEggSizeMapping>("ProductEggSizeMapping_AddAsync", productEggSizeMapping);
             }
 
-            public Task<ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping ProductEggSizeMapping)
+            public Task<ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping productEggSizeMapping)
             {
-                return this.connection.InvokeAsync<ProductEggSizeMapping>("ProductEggSizeMapping_UpdateAsync", ProductEggSizeMapping);
+                return this.connection.InvokeAsync<ProductEggSizeMapping>("ProductEggSizeMapping_UpdateAsync", productEggSizeMapping);
             }
 
-            public Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping ProductEggSizeMapping)
+            public Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping productEggSizeMapping)
             {
-                return this.connection.InvokeAsync<bool>("ProductEggSizeMapping_DeleteAsync", ProductEggSizeMapping);
+                return this.connection.InvokeAsync<bool>("ProductEggSizeMapping_DeleteAsync", productEggSizeMapping);
             }
             public Task<List<ProductionState>> ProductionState_GetAllAsync(string[] includes)
             {

@@ -706,11 +706,11 @@ namespace Shared.Interfaces
 
         public Task<List<Shared.Data.Entities.ProductEggSizeMapping>> ProductEggSizeMapping_GetByProductIdAsync(Guid id, string[]? includes = null);
 
-        public Task<Shared.Data.Entities.ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping ProductEggSizeMapping);
+        public Task<Shared.Data.Entities.ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping productEggSizeMapping);
 
-        public Task<Shared.Data.Entities.ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping ProductEggSizeMapping);
+        public Task<Shared.Data.Entities.ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping productEggSizeMapping);
 
-        public Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping ProductEggSizeMapping);
+        public Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping productEggSizeMapping);
 
         #endregion
         #endregion

@@ -11,8 +11,8 @@ namespace Shared.Interfaces
         Task<ProductEggSizeMapping?> FindByIdAsync(Guid id, string[]? includes = null);
         Task<List<ProductEggSizeMapping>> GetByProductIdAsync(Guid productId, string[]? includes = null);
         
-        Task<ProductEggSizeMapping> AddAsync(ProductEggSizeMapping ProductEggSizeMapping);
-        Task<ProductEggSizeMapping> UpdateAsync(ProductEggSizeMapping ProductEggSizeMapping);
-        Task<bool> DeleteAsync(ProductEggSizeMapping ProductEggSizeMapping);
+        Task<ProductEggSizeMapping> AddAsync(ProductEggSizeMapping productEggSizeMapping);
+        Task<ProductEggSizeMapping> UpdateAsync(ProductEggSizeMapping productEggSizeMapping);
+        Task<bool> DeleteAsync(ProductEggSizeMapping productEggSizeMapping);
     }
 }
