@@ -82,9 +82,9 @@ namespace Shared.Client.Proxies
                 connection.On<Shared.Data.Entities.Product>("Product_Updated", (product) => provider.Product_Updated(product)),
                 connection.On<Shared.Data.Entities.Product>("Product_Deleted", (product) => provider.Product_Deleted(product)),
                 connection.On<System.Int32, System.Int32, System.Int32>("Products_Changed", (createdCount, updatedCount, deletedCount) => provider.Products_Changed(createdCount, updatedCount, deletedCount)),
-                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Created", (handlingUnitType) => provider.ProductHandlingUnitTypeMapping_Created(handlingUnitType)),
-                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Updated", (handlingUnitType) => provider.ProductHandlingUnitTypeMapping_Updated(handlingUnitType)),
-                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Deleted", (handlingUnitType) => provider.ProductHandlingUnitTypeMapping_Deleted(handlingUnitType)),
+                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Created", (productHandlingUnitTypeMapping) => provider.ProductHandlingUnitTypeMapping_Created(productHandlingUnitTypeMapping)),
+                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Updated", (productHandlingUnitTypeMapping) => provider.ProductHandlingUnitTypeMapping_Updated(productHandlingUnitTypeMapping)),
+                connection.On<Shared.Data.Entities.ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_Deleted", (productHandlingUnitTypeMapping) => provider.ProductHandlingUnitTypeMapping_Deleted(productHandlingUnitTypeMapping)),
                 connection.On<Shared.Data.Entities.ReportFile>("ReportFile_Created", (reportFile) => provider.ReportFile_Created(reportFile)),
                 connection.On<Shared.Data.Entities.ReportFile>("ReportFile_Updated", (reportFile) => provider.ReportFile_Updated(reportFile)),
                 connection.On<Shared.Data.Entities.ReportFile>("ReportFile_Deleted", (reportFile) => provider.ReportFile_Deleted(reportFile)),
@@ -491,14 +491,14 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<List<DocumentLine>>("DocumentLine_GetByDocumentIdAsync", documentId, includes);
             }
 
-            public Task<DocumentLine> DocumentLine_AddAsync(DocumentLine document)
+            public Task<DocumentLine> DocumentLine_AddAsync(DocumentLine documentLine)
             {
-                return this.connection.InvokeAsync<DocumentLine>("DocumentLine_AddAsync", document);
+                return this.connection.InvokeAsync<DocumentLine>("DocumentLine_AddAsync", documentLine);
             }
 
-            public Task<DocumentLine> DocumentLine_UpdateAsync(DocumentLine document)
+            public Task<DocumentLine> DocumentLine_UpdateAsync(DocumentLine documentLine)
             {
-                return this.connection.InvokeAsync<DocumentLine>("DocumentLine_UpdateAsync", document);
+                return this.connection.InvokeAsync<DocumentLine>("DocumentLine_UpdateAsync", documentLine);
             }
 
             public Task<List<DocumentLineAllocation>> DocumentLineAllocation_GetByDocumentLineIdAsync(System.Guid documentLineId, string[] includes)
@@ -1131,19 +1131,19 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<PaginatedResult<ProductHandlingUnitTypeMapping>>("ProductHandlingUnitTypeMapping_GetPaginatedAsync", pageNumber, pageSize, search, includes);
             }
 
-            public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping handlingUnitType)
+            public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
             {
-                return this.connection.InvokeAsync<ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_AddAsync", handlingUnitType);
+                return this.connection.InvokeAsync<ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_AddAsync", productHandlingUnitTypeMapping);
             }
 
-            public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping handlingUnitType)
+            public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
             {
-                return this.connection.InvokeAsync<ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_UpdateAsync", handlingUnitType);
+                return this.connection.InvokeAsync<ProductHandlingUnitTypeMapping>("ProductHandlingUnitTypeMapping_UpdateAsync", productHandlingUnitTypeMapping);
             }
 
-            public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping handlingUnitType)
+            public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
             {
-                return this.connection.InvokeAsync<bool>("ProductHandlingUnitTypeMapping_DeleteAsync", handlingUnitType);
+                return this.connection.InvokeAsync<bool>("ProductHandlingUnitTypeMapping_DeleteAsync", productHandlingUnitTypeMapping);
             }
 
             public Task<List<ProductEggSizeMapping>> ProductEggSizeMapping_GetAllAsync(ProductEggSizeMappingFilter filter, string[] includes)
@@ -1166,19 +1166,19 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<List<ProductEggSizeMapping>>("ProductEggSizeMapping_GetByProductIdAsync", id, includes);
             }
 
-            public Task<ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping ProductEggSizeMapping)
+            public Task<ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping productEggSizeMapping)
             {
-                return this.connection.InvokeAsync<ProductEggSizeMapping>("ProductEggSizeMapping_AddAsync", ProductEggSizeMapping);
+                return this.connection.InvokeAsync<ProductEggSizeMapping>("ProductEggSizeMapping_AddAsync", productEggSizeMapping);
             }
 
-            public Task<ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping ProductEggSizeMapping)
+            public Task<ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping productEggSizeMapping)
             {
-                return this.connection.InvokeAsync<ProductEggSizeMapping>("ProductEggSizeMapping_UpdateAsync", ProductEggSizeMapping);
+                return this.connection.InvokeAsync<ProductEggSizeMapping>("ProductEggSizeMapping_UpdateAsync", productEggSizeMapping);
             }
 
-            public Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping ProductEggSizeMapping)
+            public Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping productEggSizeMapping)
             {
-                return this.connection.InvokeAsync<bool>("ProductEggSizeMapping_DeleteAsync", ProductEggSizeMapping);
+                return this.connection.InvokeAsync<bool>("ProductEggSizeMapping_DeleteAsync", productEggSizeMapping);
             }
             public Task<List<ProductionState>> ProductionState_GetAllAsync(string[] includes)
             {
@@ -1365,19 +1365,19 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<List<Terminal>>("Terminal_GetAllAsync", includes);
             }
 
-            public Task<Terminal> Terminal_AddAsync(Terminal supplier)
+            public Task<Terminal> Terminal_AddAsync(Terminal terminal)
             {
-                return this.connection.InvokeAsync<Terminal>("Terminal_AddAsync", supplier);
+                return this.connection.InvokeAsync<Terminal>("Terminal_AddAsync", terminal);
             }
 
-            public Task<Terminal> Terminal_UpdateAsync(Terminal supplier)
+            public Task<Terminal> Terminal_UpdateAsync(Terminal terminal)
             {
-                return this.connection.InvokeAsync<Terminal>("Terminal_UpdateAsync", supplier);
+                return this.connection.InvokeAsync<Terminal>("Terminal_UpdateAsync", terminal);
             }
 
-            public Task<bool> Terminal_DeleteAsync(Terminal supplier)
+            public Task<bool> Terminal_DeleteAsync(Terminal terminal)
             {
-                return this.connection.InvokeAsync<bool>("Terminal_DeleteAsync", supplier);
+                return this.connection.InvokeAsync<bool>("Terminal_DeleteAsync", terminal);
             }
 
             public Task<List<TerminalScreen>> TerminalScreen_GetAllAsync(string[] includes)
@@ -1565,19 +1565,19 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<User>("User_GetPreviousAsync", currentId, orderCriteria, includes);
             }
 
-            public Task<User> User_AddAsync(User customer)
+            public Task<User> User_AddAsync(User user)
             {
-                return this.connection.InvokeAsync<User>("User_AddAsync", customer);
+                return this.connection.InvokeAsync<User>("User_AddAsync", user);
             }
 
-            public Task<User> User_UpdateAsync(User customer)
+            public Task<User> User_UpdateAsync(User user)
             {
-                return this.connection.InvokeAsync<User>("User_UpdateAsync", customer);
+                return this.connection.InvokeAsync<User>("User_UpdateAsync", user);
             }
 
-            public Task<bool> User_DeleteAsync(User customer)
+            public Task<bool> User_DeleteAsync(User user)
             {
-                return this.connection.InvokeAsync<bool>("User_DeleteAsync", customer);
+                return this.connection.InvokeAsync<bool>("User_DeleteAsync", user);
             }
 
             public Task<List<Vehicle>> Vehicle_GetAllAsync(string[] includes)

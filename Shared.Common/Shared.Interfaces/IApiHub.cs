@@ -223,10 +223,10 @@ namespace Shared.Interfaces
         public Task<List<Shared.Data.Entities.DocumentLine>> DocumentLine_GetByDocumentIdAsync(Guid documentId, string[]? includes = null);
 
 
-        public Task<Shared.Data.Entities.DocumentLine> DocumentLine_AddAsync(Shared.Data.Entities.DocumentLine document);
+        public Task<Shared.Data.Entities.DocumentLine> DocumentLine_AddAsync(Shared.Data.Entities.DocumentLine documentLine);
 
 
-        public Task<Shared.Data.Entities.DocumentLine> DocumentLine_UpdateAsync(Shared.Data.Entities.DocumentLine document);
+        public Task<Shared.Data.Entities.DocumentLine> DocumentLine_UpdateAsync(Shared.Data.Entities.DocumentLine documentLine);
         #endregion
         #endregion
 
@@ -688,11 +688,11 @@ namespace Shared.Interfaces
 
         public Task<PaginatedResult<Shared.Data.Entities.ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null);
 
-        public Task<Shared.Data.Entities.ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping handlingUnitType);
+        public Task<Shared.Data.Entities.ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping);
 
-        public Task<Shared.Data.Entities.ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping handlingUnitType);
+        public Task<Shared.Data.Entities.ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping);
 
-        public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping handlingUnitType);
+        public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(Shared.Data.Entities.ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping);
         #endregion
         #endregion
         #region ProductEggSizeMapping
@@ -706,11 +706,11 @@ namespace Shared.Interfaces
 
         public Task<List<Shared.Data.Entities.ProductEggSizeMapping>> ProductEggSizeMapping_GetByProductIdAsync(Guid id, string[]? includes = null);
 
-        public Task<Shared.Data.Entities.ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping ProductEggSizeMapping);
+        public Task<Shared.Data.Entities.ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping productEggSizeMapping);
 
-        public Task<Shared.Data.Entities.ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping ProductEggSizeMapping);
+        public Task<Shared.Data.Entities.ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping productEggSizeMapping);
 
-        public Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping ProductEggSizeMapping);
+        public Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping productEggSizeMapping);
 
         #endregion
         #endregion
@@ -829,11 +829,11 @@ namespace Shared.Interfaces
 
         public Task<List<Shared.Data.Entities.Terminal>> Terminal_GetAllAsync(string[]? includes = null);
 
-        public Task<Shared.Data.Entities.Terminal> Terminal_AddAsync(Terminal supplier);
+        public Task<Shared.Data.Entities.Terminal> Terminal_AddAsync(Terminal terminal);
 
-        public Task<Shared.Data.Entities.Terminal> Terminal_UpdateAsync(Terminal supplier);
+        public Task<Shared.Data.Entities.Terminal> Terminal_UpdateAsync(Terminal terminal);
 
-        public Task<bool> Terminal_DeleteAsync(Terminal supplier);
+        public Task<bool> Terminal_DeleteAsync(Terminal terminal);
         #endregion
         #endregion
 
@@ -950,11 +950,11 @@ namespace Shared.Interfaces
 
         public Task<Shared.Data.Entities.User?> User_GetPreviousAsync(Guid currentId, List<OrderCriterion<Shared.Data.Entities.User>>? orderCriteria = null, string[]? includes = null);
 
-        public Task<Shared.Data.Entities.User> User_AddAsync(Shared.Data.Entities.User customer);
+        public Task<Shared.Data.Entities.User> User_AddAsync(Shared.Data.Entities.User user);
 
-        public Task<Shared.Data.Entities.User> User_UpdateAsync(Shared.Data.Entities.User customer);
+        public Task<Shared.Data.Entities.User> User_UpdateAsync(Shared.Data.Entities.User user);
 
-        public Task<bool> User_DeleteAsync(Shared.Data.Entities.User customer);
+        public Task<bool> User_DeleteAsync(Shared.Data.Entities.User user);
 
 
         #endregion
