@@ -124,7 +124,7 @@ public partial class EggGraderDetailWindow : Window
                     currentEx = currentEx.InnerException;
                 }
 
-                _messageDialogManager.Show("Erro: " + messageBuilder, "Erro", Enums.MessageDialogButton.Ok, Enums.MessageDialogIcon.Error);
+                _messageDialogManager.Show("Erro: " + messageBuilder, "Erro", Enums.MessageDialogButton.OK, Enums.MessageDialogIcon.Error);
                 return;
             }
         }
@@ -138,7 +138,7 @@ public partial class EggGraderDetailWindow : Window
             }
             catch (Exception ex)
             {
-                _messageDialogManager.Show("Erro: " + ex.Message, "Erro", Enums.MessageDialogButton.Ok, Enums.MessageDialogIcon.Error);
+                _messageDialogManager.Show("Erro: " + ex.Message, "Erro", Enums.MessageDialogButton.OK, Enums.MessageDialogIcon.Error);
                 return;
             }
         }
