@@ -191,8 +191,7 @@ namespace Shared.Client.Wpf.ViewModels
             // Get terminal building if is not
             if (_terminalBuilding.ParentId.HasValue)
             {
-                var t = await _locationService.FindByIdAsync(_terminalBuilding.ParentId.Value);
-                _terminalBuilding = t;
+                _terminalBuilding = await _locationService.FindByIdAsync(_terminalBuilding.ParentId.Value);
             }
         }
 
@@ -225,8 +224,7 @@ namespace Shared.Client.Wpf.ViewModels
 
         protected async Task RefreshOriginLocations()
         {
-            var originLocations = new List<Location>();
-            originLocations = await _locationService.GetWithStockInBuildingAsync(_terminalBuilding.Id.Value);
+            var originLocations = await _locationService.GetWithStockInBuildingAsync(_terminalBuilding.Id.Value);
 
             // Execute on UI thread
             var tcs = new TaskCompletionSource<bool>();
