@@ -418,10 +418,10 @@ namespace Shared.Client.Wpf.ViewModels
                 return false;
             }
 
-            var date = await _documentService.GetLastDateAsync(_documentType.Id, _series.Id);
-            if (date is not null)
+            var lastDocumentDate = await _documentService.GetLastDateAsync(_documentType.Id, _series.Id);
+            if (lastDocumentDate is not null)
             {
-                if (Date.Date < date.Value.Date)
+                if (Date.Date < lastDocumentDate.Value.Date)
                 {
                     _messageDialogManager.Show("Data inferior à data do último documento", "Erro Validação", Enums.MessageDialogButton.OK, Enums.MessageDialogIcon.Error);
                     return false;
