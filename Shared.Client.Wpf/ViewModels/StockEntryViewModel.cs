@@ -540,13 +540,13 @@ namespace Shared.Client.Wpf.ViewModels
                     Quantity = 0
                 });
 
-                foreach (var dl in _uoms.Where(u => u.CategoryId == SelectedProduct.UOM.CategoryId && u.Id != SelectedProduct.UOM.Id).ToList())
+                foreach (var uom in _uoms.Where(u => u.CategoryId == SelectedProduct.UOM.CategoryId && u.Id != SelectedProduct.UOM.Id).ToList())
                 {
                     HandlingUnitTypeOptions.Add(new HandlingUnitTypeOption
                     {
                         HandlingUnitType = null,
-                        UOM = dl,
-                        Name = dl.Name ?? "",
+                        UOM = uom,
+                        Name = uom.Name ?? "",
                         Quantity = 0
                     });
                 }
