@@ -191,8 +191,7 @@ namespace Shared.Client.Wpf.ViewModels
             // Get terminal building if is not
             if (_terminalBuilding.ParentId.HasValue)
             {
-                var t = await _locationService.FindByIdAsync(_terminalBuilding.ParentId.Value);
-                _terminalBuilding = t;
+                _terminalBuilding = await _locationService.FindByIdAsync(_terminalBuilding.ParentId.Value);
             }
         }
 
@@ -225,8 +224,7 @@ namespace Shared.Client.Wpf.ViewModels
 
         protected async Task RefreshOriginLocations()
         {
-            var originLocations = new List<Location>();
-            originLocations = await _locationService.GetWithStockInBuildingAsync(_terminalBuilding.Id.Value);
+            var originLocations = await _locationService.GetWithStockInBuildingAsync(_terminalBuilding.Id.Value);
 
             // Execute on UI thread
             var tcs = new TaskCompletionSource<bool>();
@@ -420,10 +418,10 @@ namespace Shared.Client.Wpf.ViewModels
                 return false;
             }
 
-            var date = await _documentService.GetLastDateAsync(_documentType.Id, _series.Id);
-            if (date is not null)
+            var lastDocumentDate = await _documentService.GetLastDateAsync(_documentType.Id, _series.Id);
+            if (lastDocumentDate is not null)
             {
-                if (Date.Date < date.Value.Date)
+                if (Date.Date < lastDocumentDate.Value.Date)
                 {
                     _messageDialogManager.Show("Data inferior à data do último documento", "Erro Validação", Enums.MessageDialogButton.OK, Enums.MessageDialogIcon.Error);
                     return false;
