@@ -3,7 +3,6 @@ namespace Shared.Client.Enums;
 public enum MessageDialogButton
 {
     OK,
-    Ok = OK,
     YesNo
 }
 
