@@ -1,6 +1,6 @@
 using Shared.Data.DbContexts;
 using Shared.Data.Entities;
-using Shared.DB.Repositories;
+using Shared.DB.Interfaces;
 using Shared.Events.Interfaces;
 using Shared.Interfaces;
 
@@ -8,11 +8,11 @@ namespace Shared.DB.Services
 {
     public class LocationService : BaseDBEntityService<Location>, ILocationService
     {
-        private readonly Shared.DB.Interfaces.ILocationRepository _locationRepository;
+        private readonly ILocationRepository _locationRepository;
 
         public LocationService(
             AppDbContext dbContext,
-            Shared.DB.Interfaces.ILocationRepository locationRepository,
+            ILocationRepository locationRepository,
             IEntityEventStore entityEventStore)
             : base(dbContext, locationRepository, entityEventStore)
         {
