@@ -786,9 +786,9 @@ namespace Shared.Client.Proxies
                 return this.connection.InvokeAsync<bool>("Employee_DeleteAsync", employee);
             }
 
-            public Task<(int createdCount, int updatedCount)> Employee_SaveManyAsync(List<Employee> employee)
+            public Task<(int createdCount, int updatedCount)> Employee_SaveManyAsync(List<Employee> employees)
             {
-                return this.connection.InvokeAsync<(int createdCount, int updatedCount)>("Employee_SaveManyAsync", employee);
+                return this.connection.InvokeAsync<(int createdCount, int updatedCount)>("Employee_SaveManyAsync", employees);
             }
 
             public Task<List<HandlingUnit>> HandlingUnit_GetAllAsync(HandlingUnitFilter filter, string[] includes)

@@ -456,7 +456,7 @@ namespace Shared.Interfaces
 
         #region Sync
 
-        public Task<(int createdCount, int updatedCount)> Employee_SaveManyAsync(List<Shared.Data.Entities.Employee> employee);
+        public Task<(int createdCount, int updatedCount)> Employee_SaveManyAsync(List<Shared.Data.Entities.Employee> employees);
 
         #endregion
         #endregion

@@ -22,7 +22,7 @@ namespace Shared.Interfaces
         Task<Product> AddAsync(Product product);
         Task<Product> UpdateAsync(Product product);
         Task<Product> SaveAsync(Product product);
-        Task<(int, int)> SaveManyAsync(List<Product> product);
+        Task<(int, int)> SaveManyAsync(List<Product> products);
         Task<bool> DeleteAsync(Product product);
     }
 }

@@ -158,7 +158,7 @@ public class ApiHub : Hub<IApiHubClient>
     public async Task<Employee> Employee_AddAsync(Employee employee) => await Added(employee, Clients.All.Employee_Created);
     public async Task<Employee> Employee_UpdateAsync(Employee employee) => await Updated(employee, Clients.All.Employee_Updated);
     public async Task<bool> Employee_DeleteAsync(Employee employee) => await Deleted(employee, Clients.All.Employee_Deleted);
-    public async Task<(int createdCount, int updatedCount)> Employee_SaveManyAsync(List<Employee> employee) => await SavedMany(employee, Clients.All.Employees_Changed);
+    public async Task<(int createdCount, int updatedCount)> Employee_SaveManyAsync(List<Employee> employees) => await SavedMany(employees, Clients.All.Employees_Changed);
     public async Task<Employee?> Employee_FindByCodeAsync(string code, string[]? includes = null) => await Get<IEmployeeRepository>().FindByCodeAsync(code, includes);
     public async Task<Employee?> Employee_FindByIdAsync(Guid id, string[]? includes = null) => await Service<Employee>().FindByIdAsync(id, includes);
     public async Task<List<Employee>> Employee_GetAllAsync(string[]? includes = null) => await Service<Employee>().GetAllAsync(includes);
