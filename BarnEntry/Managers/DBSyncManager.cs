@@ -50,7 +50,7 @@ namespace BarnEntry.Managers
         private readonly IDocumentService _documentService;
         private readonly Reporting.Interfaces.IReportFileService _reportFileService;
 
-        private bool IsInitialSyncDone = false;
+        private bool _isInitialSyncDone = false;
 
         private Terminal _terminal;
         private Guid _seriesId;
@@ -126,7 +126,7 @@ namespace BarnEntry.Managers
 
             _apiClient.Connected += async () =>
             {
-                if (IsInitialSyncDone)
+                if (_isInitialSyncDone)
                 {
                     await Task.WhenAll(SyncHandlingUnits(), SyncLots());
                     await SyncDocuments();
@@ -197,7 +197,7 @@ namespace BarnEntry.Managers
                 SyncDocuments()
             );
 
-            IsInitialSyncDone = true;
+            _isInitialSyncDone = true;
         }
         public async Task SyncCompany()
         {
