@@ -57,6 +57,7 @@ public static class KeyboardSupport
             }
             else
             {
+                textBox.IsReadOnly = false;
                 textBox.PreviewMouseDown -= TextBox_MouseDown;
             }
         }
