@@ -58,16 +58,28 @@ public sealed class ApiServerTests : IClassFixture<ApiServerTests.Server>
     {
         var employees = new EmployeeService(_server.Client, _events);
         Guid? createdId = null;
+        var deletedEvents = 0;
         _events.RegisterHandler<EntityCreatedEvent<Employee>>(e => { createdId = e.Entity.Id; return Task.CompletedTask; });
+        _events.RegisterHandler<EntityDeletedEvent<Employee>>(_ => { deletedEvents++; return Task.CompletedTask; });
 
         var employee = await employees.AddAsync(new Employee { Code = "T1", Name = "Ana" });
         Assert.Equal(employee.Id, createdId);
         employee.Name = "Ana Maria";
         await employees.UpdateAsync(employee);
         Assert.True(await employees.DeleteAsync(employee));
+        Assert.False(await employees.DeleteAsync(employee));
+        Assert.Equal(1, deletedEvents);
 
         Assert.Null(await employees.FindByIdAsync(employee.Id!.Value));
         await _server.Heard("Employee_Created Ana", "Employee_Updated Ana Maria", "Employee_Deleted Ana Maria");
+    }
+
+    [Fact]
+    public async Task A_failing_event_handler_fails_the_add()
+    {
+        _events.RegisterHandler<EntityCreatedEvent<HandlingUnitType>>(_ => throw new InvalidOperationException("handler"));
+
+        await Assert.ThrowsAsync<InvalidOperationException>(() => new HandlingUnitTypeService(_server.Client, _events).AddAsync(new HandlingUnitType { Code = "HX", Name = "Caixa" }));
     }
 
     [Fact]

@@ -93,84 +93,84 @@ namespace Shared.Client.Services
         public async Task<Document> AddAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_AddAsync(document);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> UpdateAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_UpdateAsync(document);
-            _entityEventStore.Raise(new EntityUpdatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityUpdatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> SetDocumentStatusAsync(Guid documentId, string documentStatusCode)
         {
             var result = await _apiClient.Hub.Document_SetDocumentStatusAsync(documentId, documentStatusCode);
-            _entityEventStore.Raise(new EntityUpdatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityUpdatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> SaveECAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_SaveECAsync(document);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> SaveRMAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_SaveRMAsync(document);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> SaveGRAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_SaveGRAsync(document);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> SaveGTAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_SaveGTAsync(document);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> SaveRFAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_SaveRFAsync(document);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> SaveEXAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_SaveEXAsync(document);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> SaveMSAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_SaveMSAsync(document);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> SaveOPAsync(Document document)
         {
             var result = await _apiClient.Hub.Document_SaveOPAsync(document);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 
         public async Task<Document> ConvertGTtoRM(Guid documentId)
         {
             var result = await _apiClient.Hub.Document_ConvertGTtoRM(documentId);
-            _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Document>(result));
             return result;
         }
 

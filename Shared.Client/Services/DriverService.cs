@@ -76,14 +76,14 @@ namespace Shared.Client.Services
         public async Task<Driver> AddAsync(Driver driver)
         {
             var result = await _apiClient.Hub.Driver_AddAsync(driver);
-            _entityEventStore.Raise(new EntityCreatedEvent<Driver>(result));
+            await _entityEventStore.Raise(new EntityCreatedEvent<Driver>(result));
             return result;
         }
 
         public async Task<Driver> UpdateAsync(Driver driver)
         {
             var result = await _apiClient.Hub.Driver_UpdateAsync(driver);
-            _entityEventStore.Raise(new EntityUpdatedEvent<Driver>(driver));
+            await _entityEventStore.Raise(new EntityUpdatedEvent<Driver>(driver));
             return result;
         }
         /// <summary>
@@ -104,7 +104,8 @@ namespace Shared.Client.Services
         public async Task<bool> DeleteAsync(Driver driver)
         {
             var result = await _apiClient.Hub.Driver_DeleteAsync(driver);
-            _entityEventStore.Raise(new EntityDeletedEvent<Driver>(driver));
+            if (result)
+                await _entityEventStore.Raise(new EntityDeletedEvent<Driver>(driver));
             return result;
         }
 

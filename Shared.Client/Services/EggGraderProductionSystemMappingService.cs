@@ -54,7 +54,8 @@ namespace Shared.Client.Services
         public async Task<bool> DeleteAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping)
         {
             var result = await _apiClient.Hub.EggGraderProductionSystemMapping_DeleteAsync(eggGraderProductionSystemMapping);
-            await _entityEventStore.Raise(new EntityDeletedEvent<EggGraderProductionSystemMapping>(eggGraderProductionSystemMapping));
+            if (result)
+                await _entityEventStore.Raise(new EntityDeletedEvent<EggGraderProductionSystemMapping>(eggGraderProductionSystemMapping));
             return result;
         }
     }

@@ -62,7 +62,8 @@ public class EggGraderService : IEggGraderService
     public async Task<bool> DeleteAsync(EggGrader eggGrader)
     {
         var result = await _apiClient.Hub.EggGrader_DeleteAsync(eggGrader);
-        await _entityEventStore.Raise(new EntityDeletedEvent<EggGrader>(eggGrader));
+        if (result)
+            await _entityEventStore.Raise(new EntityDeletedEvent<EggGrader>(eggGrader));
         return result;
     }
 }

@@ -67,14 +67,14 @@ public class EmployeeService : IEmployeeService
     public async Task<Employee> AddAsync(Employee employee)
     {
         var result = await _apiClient.Hub.Employee_AddAsync(employee);
-        _entityEventStore.Raise(new EntityCreatedEvent<Employee>(result));
+        await _entityEventStore.Raise(new EntityCreatedEvent<Employee>(result));
         return result;
     }
 
     public async Task<Employee?> UpdateAsync(Employee employee)
     {
         var result = await _apiClient.Hub.Employee_UpdateAsync(employee);
-        _entityEventStore.Raise(new EntityUpdatedEvent<Employee>(employee));
+        await _entityEventStore.Raise(new EntityUpdatedEvent<Employee>(employee));
 
         return result;
     }
@@ -94,7 +94,8 @@ public class EmployeeService : IEmployeeService
     public async Task<bool> DeleteAsync(Employee employee)
     {
         var result = await _apiClient.Hub.Employee_DeleteAsync( employee);
-        _entityEventStore.Raise(new EntityDeletedEvent<Employee>(employee));
+        if (result)
+            await _entityEventStore.Raise(new EntityDeletedEvent<Employee>(employee));
 
         return  result ;
     }
@@ -102,7 +103,7 @@ public class EmployeeService : IEmployeeService
     public async Task<(int created, int updated)> SaveManyAsync(List<Employee> employees)
     {
         var result = await _apiClient.Hub.Employee_SaveManyAsync(employees);
-        _entityEventStore.Raise(new EntitiesChangedEvent<Employee>(result.createdCount, result.updatedCount));
+        await _entityEventStore.Raise(new EntitiesChangedEvent<Employee>(result.createdCount, result.updatedCount));
         return result;
     }
 }

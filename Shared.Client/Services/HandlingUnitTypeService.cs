@@ -66,14 +66,14 @@ public class HandlingUnitTypeService : IHandlingUnitTypeService
     public async Task<HandlingUnitType> AddAsync(HandlingUnitType handlingUnitType)
     {
         var result = await _apiClient.Hub.HandlingUnitType_AddAsync(handlingUnitType);
-        _entityEventStore.Raise(new EntityCreatedEvent<HandlingUnitType>(result));
+        await _entityEventStore.Raise(new EntityCreatedEvent<HandlingUnitType>(result));
         return result;
     }
 
     public async Task<HandlingUnitType?> UpdateAsync(HandlingUnitType handlingUnitType)
     {
         var result = await _apiClient.Hub.HandlingUnitType_UpdateAsync(handlingUnitType);
-        _entityEventStore.Raise(new EntityUpdatedEvent<HandlingUnitType>(handlingUnitType));
+        await _entityEventStore.Raise(new EntityUpdatedEvent<HandlingUnitType>(handlingUnitType));
         return result;
     }
 
@@ -92,7 +92,8 @@ public class HandlingUnitTypeService : IHandlingUnitTypeService
     public async Task<bool> DeleteAsync(HandlingUnitType handlingUnitType)
     {
         var result = await _apiClient.Hub.HandlingUnitType_DeleteAsync(handlingUnitType);
-        _entityEventStore.Raise(new EntityDeletedEvent<HandlingUnitType>(handlingUnitType));
+        if (result)
+            await _entityEventStore.Raise(new EntityDeletedEvent<HandlingUnitType>(handlingUnitType));
 
         return result;
     }

@@ -72,14 +72,14 @@ public class LocationService : ILocationService
     public async Task<Location> AddAsync(Location location)
     {
         var result = await _apiClient.Hub.Location_AddAsync(location);
-        _entityEventStore.Raise(new EntityCreatedEvent<Location>(result));
+        await _entityEventStore.Raise(new EntityCreatedEvent<Location>(result));
         return result;
     }
 
     public async Task<Location?> UpdateAsync(Location location)
     {
         var result = await _apiClient.Hub.Location_UpdateAsync(location);
-        _entityEventStore.Raise(new EntityUpdatedEvent<Location>(location));
+        await _entityEventStore.Raise(new EntityUpdatedEvent<Location>(location));
 
         return result;
     }
@@ -99,7 +99,8 @@ public class LocationService : ILocationService
     public async Task<bool> DeleteAsync(Location location)
     {
         var result = await _apiClient.Hub.Location_DeleteAsync(location);
-        _entityEventStore.Raise(new EntityDeletedEvent<Location>(location));
+        if (result)
+            await _entityEventStore.Raise(new EntityDeletedEvent<Location>(location));
 
         return result;
     }
