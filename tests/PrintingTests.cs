@@ -1,7 +1,10 @@
+using System.Reflection;
 using System.Text.Json.Nodes;
 using Microsoft.Extensions.DependencyInjection;
 using Reporting;
 using Reporting.Interfaces;
+using Shared.Client.Interfaces;
+using Shared.Client.ViewModels;
 using DocumentPrintingService = Shared.Client.Services.DocumentPrintingService;
 using Shared.Data.DbContexts;
 using Shared.Data.Entities;
@@ -9,6 +12,7 @@ using Shared.DB.Repositories;
 using Shared.DB.Services;
 using Shared.DI.Infrastructure;
 using Shared.Events;
+using Shared.Interfaces;
 using Shared.QR;
 
 namespace Tests;
@@ -129,5 +133,39 @@ public sealed class PrintingTests : IDisposable
 
         Assert.Equal(("Documento não encontrado", "Relatório nenhum.frx não encontrado"), (noDocument.Message, noReport.Message));
         Assert.False(Directory.Exists(_printJobs));
+    }
+
+    [Fact]
+    public async Task Reprint_lists_the_documents_of_the_last_selected_warehouse_only()
+    {
+        var loads = DispatchProxy.Create<IDocumentService, PendingLoads>();
+        ServiceLocator.Initialize(new ServiceCollection().AddSingleton(loads).AddSingleton(_printing)
+            .AddSingleton(DispatchProxy.Create<IMessageDialogManager, PendingLoads>()).BuildServiceProvider());
+        Location barn = new() { Id = Barn }, stock = new() { Id = Stock };
+        var reprint = new ReprintLabelsViewModel(new DocumentType { Id = GT }, "printer", Report, [barn, stock], barn);
+        var firstLoad = reprint.RefreshDocumentsCommand.ExecutionTask!;
+        reprint.SelectedWarehouse = stock;
+
+        var pending = ((PendingLoads)(object)loads).Loads;
+        pending[1].SetResult([new Document { Barcode = "B" }]);
+        pending[0].SetResult([new Document { Barcode = "A" }]);
+        await Task.WhenAll(firstLoad, reprint.RefreshDocumentsCommand.ExecutionTask!);
+
+        Assert.Equal(["B"], reprint.Documents.Select(d => d.Barcode));
+    }
+
+    /// <summary>
+    /// Answers each document load of the reprint dialog with a task that the test completes
+    /// </summary>
+    public class PendingLoads : DispatchProxy
+    {
+        public List<TaskCompletionSource<List<Document>>> Loads { get; } = [];
+
+        protected override object? Invoke(MethodInfo? method, object?[]? args)
+        {
+            var load = new TaskCompletionSource<List<Document>>();
+            Loads.Add(load);
+            return load.Task;
+        }
     }
 }

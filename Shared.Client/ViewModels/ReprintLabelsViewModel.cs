@@ -21,6 +21,7 @@ public partial class ReprintLabelsViewModel : ObservableObject
     private readonly DocumentType _documentType;
     private readonly string _printer;
     private readonly string _report;
+    private int _refreshVersion;
 
     [ObservableProperty]
     private ObservableCollection<Location> warehouses;
@@ -58,12 +59,15 @@ public partial class ReprintLabelsViewModel : ObservableObject
     [RelayCommand]
     public async Task RefreshDocuments()
     {
+        var refreshVersion = ++_refreshVersion;
         Documents.Clear();
         SelectedDocument = null;
         if (SelectedWarehouse?.Id == null)
             return;
 
         var documents = await _documentService.GetAllOfTypeDateAndDestinationLocation(_documentType.Id!.Value, Date, SelectedWarehouse.Id.Value);
+        if (refreshVersion != _refreshVersion)
+            return;
         foreach (var document in documents.OrderByDescending(d => d.Number))
             Documents.Add(document);
     }
