@@ -126,6 +126,7 @@ public class DocumentServiceTests
 
         Assert.Equal((2, 2, 3), (page.CurrentPage, page.TotalPages, page.TotalItems));
         Assert.Equal([3], page.Items.Select(d => d.Number));
+        await Assert.ThrowsAsync<InvalidOperationException>(() => service.GetPaginatedOfTypeAndSeriesAsync(GR, CR1, 1, 2, includeProperties: ["Nothing"]));
     }
 
     [Fact]

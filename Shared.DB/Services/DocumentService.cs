@@ -1094,6 +1094,7 @@ namespace Shared.DB.Services
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                throw;
             }
             return new PaginatedResult<Document>
             {
