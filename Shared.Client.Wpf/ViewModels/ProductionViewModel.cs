@@ -285,8 +285,13 @@ namespace Shared.Client.Wpf.ViewModels
                 return;
             }
 
+            var originLocation = SelectedOriginLocation;
             var locationId = SelectedOriginLocation.ParentId ?? SelectedOriginLocation.Id;
             var result = await _locationService.GetWithStockInBuildingAsync(locationId.Value);
+            if (SelectedOriginLocation != originLocation)
+            {
+                return;
+            }
             var destinationLocations = result.Where(l => l.Id != SelectedOriginLocation.Id).ToList();
 
             // Execute on UI thread
@@ -450,9 +455,16 @@ namespace Shared.Client.Wpf.ViewModels
             RefreshProductionLotCode();
         }
 
-        partial void OnSelectedOriginLocationChanged(Location? oldValue, Location newValue)
+        async partial void OnSelectedOriginLocationChanged(Location? oldValue, Location newValue)
         {
-            RefreshDestinationLocations();
+            try
+            {
+                await RefreshDestinationLocations();
+            }
+            catch (Exception ex)
+            {
+                _messageDialogManager.Show(ex.Message, "Erro - ProductionViewModel.RefreshDestinationLocations");
+            }
         }
 
         partial void OnProductionStateChanged(ProductionState? oldValue, ProductionState newValue)
